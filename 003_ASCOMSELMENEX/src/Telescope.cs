@@ -95,7 +95,7 @@ namespace ASCOM.SELMENEX
         /// <summary>
         /// for each axis, this boolean specifies if the guide is longer than 2550ms
         /// </summary>
-        private AtomicBoolean[] _isLargeGuideInProgress = new AtomicBoolean[2] { new AtomicBoolean(), new AtomicBoolean() };
+        private AtomicBool[] _isLargeGuideInProgress = new AtomicBool[2] { new AtomicBool(), new AtomicBool() };
 
         public static readonly double SIDEREAL_SPEED = 0.0041780747222222225;// degrees/second
 

@@ -1,0 +1,4 @@
+using Xunit;
+
+// The drivers call the server at the fixed address localhost:5555, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]

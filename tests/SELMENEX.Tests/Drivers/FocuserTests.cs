@@ -1,0 +1,115 @@
+extern alias focuser;
+
+using System.Threading;
+using ASCOM;
+using Xunit;
+using Focuser = focuser::ASCOM.SELMENEX.Focuser;
+using SelmenexLink = focuser::ASCOM.SELMENEX.SelmenexLink;
+using AscomLogger = focuser::ASCOM.SELMENEX.AscomLogger;
+
+namespace SELMENEX.Tests.Drivers
+{
+    public class FocuserTests
+    {
+        [Fact]
+        public void ConnectsAndDisconnects()
+        {
+            using (StandIn.Start())
+            {
+                var focuser = new Focuser();
+                focuser.Connected = true;
+                Assert.True(focuser.Connected);
+                focuser.Connected = false;
+                Assert.False(focuser.Connected);
+                Assert.Throws<NotConnectedException>(() => focuser.IsMoving);
+            }
+        }
+
+        [Fact]
+        public void MoveRunsUntilThePositionReachesTheTarget()
+        {
+            using (var server = StandIn.Start())
+            {
+                var focuser = new Focuser { Connected = true };
+                focuser.Move(45000);
+                Assert.True(focuser.IsMoving);
+                StandIn.WaitUntil(() => !focuser.IsMoving);
+                Thread.Sleep(300);
+                Assert.Equal(45000, focuser.Position);
+            }
+        }
+
+        [Fact]
+        public void HaltStopsTheMoveShortOfTheTarget()
+        {
+            using (var server = StandIn.Start())
+            {
+                var focuser = new Focuser { Connected = true };
+                focuser.Move(0);
+                Thread.Sleep(300);
+                focuser.Halt();
+                Thread.Sleep(300);
+                Assert.False(focuser.IsMoving);
+                int position = focuser.Position;
+                Assert.InRange(position, 1, 29999);
+                Assert.Equal(position, (int)server.Focuser.Position);
+            }
+        }
+
+        [Fact]
+        public void MaxStepComesFromTheServerAndTooLargeAMaximumReadsAsZero()
+        {
+            using (var server = StandIn.Start())
+            {
+                Assert.Equal(60000, new Focuser().MaxStep);
+                Assert.Equal(60000, new Focuser().MaxIncrement);
+                server.Focuser.MaxStep = (1 << 24) - 1;
+                Assert.Equal((1 << 24) - 1, new Focuser().MaxStep);
+                server.Focuser.MaxStep = 1 << 24;
+                Assert.Equal(0, new Focuser().MaxStep);
+            }
+        }
+
+        [Fact]
+        public void VersionAndInfoComeFromTheServer()
+        {
+            using (StandIn.Start())
+            {
+                var focuser = new Focuser();
+                Assert.StartsWith("stand-in ", focuser.DriverVersion);
+                Assert.Equal("ASCOM Focuser Driver for SELMENEX version " + focuser.DriverVersion, focuser.DriverInfo);
+            }
+        }
+
+        [Fact]
+        public void WithoutTheServerConstructionSucceedsButConnectingFails()
+        {
+            var focuser = new Focuser();
+            Assert.False(focuser.Connected);
+            Assert.Throws<DriverAccessCOMException>(() => focuser.Connected = true);
+            Assert.Throws<DriverAccessCOMException>(() => focuser.Position);
+        }
+
+        [Fact]
+        public void LinkServesRepliesFor250MsUnlessExpired()
+        {
+            using (var server = StandIn.Start())
+            {
+                const string position = "/focuser/position";
+                var link = new SelmenexLink(new AscomLogger("Test"));
+                Assert.Equal("30000", link.SubmitRequest(position));
+                link.SendCommand("/focuser/move?target=60000");
+                Thread.Sleep(150);
+                Assert.Equal("30000", link.SubmitRequest(position));
+                string sent = link.SendCommand(position);
+                Assert.NotEqual("30000", sent);
+                Thread.Sleep(100);
+                Assert.Equal(sent, link.SubmitRequest(position));
+                link.ExpireCachedValue(position);
+                Assert.NotEqual(sent, link.SubmitRequest(position));
+                Thread.Sleep(2000);
+                Assert.Equal("60000", link.SubmitRequest(position));
+            }
+        }
+    }
+}
