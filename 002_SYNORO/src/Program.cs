@@ -70,6 +70,8 @@ namespace SYNORO
                 Application.Run(mainForm);
             };
 
+            Application.ThreadException += Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += AppDomain_CurrentDomain_UnhandledException;
             PWLibForms.GuiUtil.SetDefaultFormIcon();
 
             oApp.Run();

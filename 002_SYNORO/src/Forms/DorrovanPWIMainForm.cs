@@ -666,7 +666,7 @@ namespace SYNORO.Forms
                 if (_saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     if (!_saveDialog.FileName.Contains(".sua"))
-                        _saveDialog.FileName += "..sua";
+                        _saveDialog.FileName += ".sua";
 
                     StarSenseUserAutoAlignFile.SaveFile(_saveDialog.FileName, aaPoints);
                 }

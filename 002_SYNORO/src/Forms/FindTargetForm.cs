@@ -42,7 +42,7 @@ namespace SYNORO.Forms
             TextBoxUtils.SelectAllTextWhenFocused(textBoxCatalogSearch);
             TextBoxUtils.AddClearButton(this.textBoxCatalogSearch);
 
-            GuiUtil.SetControlDoubleBuffered(listViewLocalCatalogResults);
+            PWLibForms.GuiUtil.SetControlDoubleBuffered(listViewLocalCatalogResults);
 
             SetColumnToFullWidth();
         }

@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
-using PWI4.Core;
+using PWI4Core;
 using PWLib;
 using PWLib.Forms;
 using PWLib.Net;
 using PWLibForms;
 using PWLibForms.Forms;
 using System.Diagnostics;
-using SYNORO.Settings;
 
 namespace SYNORO.Forms
 {
