@@ -111,10 +111,10 @@ namespace SELMENEX.Tests.Forms
             var calls = new System.Collections.Generic.List<string>();
             pad.DirectionClick = (d, r) => calls.Add(d + " " + r);
             pad.RateChanged = r => calls.Add("rate " + r);
-            Button up = All<Button>(pad).Single(b => b.Name == "buttonUpLeft");
-            var args = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
-            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(up, new object[] { args });
-            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(up, new object[] { args });
+            Button upLeft = All<Button>(pad).Single(b => b.Name == "buttonUpLeft");
+            foreach (string raise in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(raise, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(upLeft, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
             All<Button>(pad).Single(b => b.Name == "buttonFaster").PerformClick();
             pad.Rate = 20;
             Assert.Equal(new[] { "UpLeft 3", "UpLeft 0", "rate 4" }, calls);
