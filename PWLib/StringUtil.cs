@@ -6,6 +6,12 @@ namespace PWLib
 {
     public static class StringUtil
     {
+        /// <summary>The singular word for a count of one, the plural for any other count.</summary>
+        public static string Pluralize(int count, string singular, string plural)
+        {
+            return count == 1 ? singular : plural;
+        }
+
         /// <summary>
         /// Parses a number written with '.' as decimal point whatever the machine's culture;
         /// anything but a plain number (blank, thousands separators, trailing text) throws FormatException.

@@ -104,9 +104,9 @@ namespace PWLib.Astro
         /// <summary>Splits a value into whole units, minutes and seconds rounded to the given decimals, carrying 60s.</summary>
         private static string FormatSexagesimal(double value, int secondDecimals, string format, string plusSign = "")
         {
-            string sign = value < 0 ? "-" : plusSign;
             double scale = Math.Pow(10, secondDecimals);
             double totalSeconds = Math.Round(Math.Abs(value) * 3600.0 * scale) / scale;
+            string sign = value < 0 && totalSeconds > 0 ? "-" : plusSign;
             long whole = (long)Math.Floor(totalSeconds / 3600.0);
             long minutes = (long)Math.Floor((totalSeconds - whole * 3600.0) / 60.0);
             double seconds = totalSeconds - whole * 3600.0 - minutes * 60.0;
