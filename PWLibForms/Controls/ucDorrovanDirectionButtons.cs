@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using PWLib;
+using PWLib.UserControls;
 
 namespace PWLibForms.Controls
 {
@@ -26,14 +26,14 @@ namespace PWLibForms.Controls
 
         public ucDorrovanDirectionButtons()
         {
-            _AddDirection("↖", SlewDirection.UpLeft, 0, 0);
-            _AddDirection("↑", SlewDirection.Up, 1, 0);
-            _AddDirection("↗", SlewDirection.UpRight, 2, 0);
-            _AddDirection("←", SlewDirection.Left, 0, 1);
-            _AddDirection("→", SlewDirection.Right, 2, 1);
-            _AddDirection("↙", SlewDirection.DownLeft, 0, 2);
-            _AddDirection("↓", SlewDirection.Down, 1, 2);
-            _AddDirection("↘", SlewDirection.DownRight, 2, 2);
+            _AddDirection("↖", DirectionButton.UpLeft, 0, 0);
+            _AddDirection("↑", DirectionButton.Up, 1, 0);
+            _AddDirection("↗", DirectionButton.UpRight, 2, 0);
+            _AddDirection("←", DirectionButton.Left, 0, 1);
+            _AddDirection("→", DirectionButton.Right, 2, 1);
+            _AddDirection("↙", DirectionButton.DownLeft, 0, 2);
+            _AddDirection("↓", DirectionButton.Down, 1, 2);
+            _AddDirection("↘", DirectionButton.DownRight, 2, 2);
 
             _rateLabel = new Label
             {
@@ -50,7 +50,7 @@ namespace PWLibForms.Controls
         }
 
         /// <summary>Called with the direction and rate on press, and with rate 0 on release.</summary>
-        public Action<SlewDirection, int> DirectionClick { get; set; }
+        public Action<DirectionButton, int> DirectionClick { get; set; }
 
         /// <summary>Called when the user changes the rate with the buttons (not when Rate is set).</summary>
         public Action<int> RateChanged { get; set; }
@@ -84,7 +84,7 @@ namespace PWLibForms.Controls
             set { _edges.ForEach(b => b.BackColor = value); }
         }
 
-        private void _AddDirection(string text, SlewDirection direction, int column, int row)
+        private void _AddDirection(string text, DirectionButton direction, int column, int row)
         {
             Button b = new Button
             {
