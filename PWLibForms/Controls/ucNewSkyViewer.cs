@@ -234,7 +234,10 @@ namespace PWLibForms.Controls
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            double jd = _chart == null ? JulianDay : _chartJd;
+            // The click means what the chart shows: its time, or now before the first paint.
+            if (_chart == null)
+                _chartJd = JulianDay;
+            double jd = _chartJd;
             SkyItem best = null;
             double bestDistance = MaxClickSnapRadius;
             foreach (SkyItem item in Items())
