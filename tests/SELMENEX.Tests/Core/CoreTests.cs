@@ -1,0 +1,222 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using MountDevice;
+using PWI4Core;
+using PWI4Core.Services;
+using PWI4Core.Services.Mount;
+using PWLib.Astro;
+using Xunit;
+using Selmenex = PWI4Core.SELMENEX;
+
+namespace SELMENEX.Tests.Core
+{
+    /// <summary>The core through SELMENEX, connected to the stand-in device, with its files in a folder of its own.</summary>
+    public class CoreTests
+    {
+        static CoreTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "selmenex-core-tests"));
+            DeviceBus.SlewDegsPerSec = 90;
+        }
+
+        private static MountService Connected()
+        {
+            if (Selmenex.Connection?.Status != ConnectionStatus.Connected)
+            {
+                Selmenex.Initialize();
+                Selmenex.Connection.Connect(ConnectionMode.Usb);
+                WaitUntil(() => Selmenex.Connection.Status == ConnectionStatus.Connected);
+            }
+            Selmenex.Mount.CancelPark();
+            Selmenex.Mount.PointXPCore.ClearCalPoints();
+            Selmenex.Mount.FindHome();
+            WaitUntil(() => Selmenex.Mount.IsFindHomeComplete);
+            return Selmenex.Mount;
+        }
+
+        private static void WaitUntil(Func<bool> condition, int timeoutMsec = 20000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMsec)
+                    throw new TimeoutException("condition not met in " + timeoutMsec + " ms");
+                Thread.Sleep(50);
+            }
+        }
+
+        private static LatLon Site => LatLon.FromDegs(Selmenex.Settings.LatitudeDegsNorth, Selmenex.Settings.LongitudeDegsEast);
+
+        /// <summary>The J2000 position at this altitude and azimuth now.</summary>
+        private static RaDec Sky(double altDegs, double azDegs) => AltAz.FromDegs(altDegs, azDegs).ToRaDec(Site, AstroTime.JulianDay());
+
+        private static void Goto(MountService mount, RaDec target)
+        {
+            mount.GotoRaDec2000(target.Ra.Rads, target.Dec.Rads);
+            WaitUntil(() => mount.IsLastSlewComplete);
+        }
+
+        /// <summary>Where the device's camera really points, from a capture.</summary>
+        private static RaDec Capture()
+        {
+            SimulatedCamera camera = DeviceBus.OpenUsb().Camera;
+            camera.Capture();
+            WaitUntil(() => !camera.IsBusy);
+            return camera.Solution;
+        }
+
+        private static double Degs(RaDec a, RaDec b) => Angle.SphericalDistance(a.Ra, a.Dec, b.Ra, b.Dec).Degs;
+
+        [Fact]
+        public void GotoEndsTrackingAtTheAltAzOfItsRaDecForTheSiteAndTime()
+        {
+            MountService mount = Connected();
+            RaDec target = Sky(50, 150);
+            Goto(mount, target);
+            Assert.Equal(MountTask.Tracking, mount.MountTask);
+            Thread.Sleep(1500);
+            AltAz expected = target.ToAltAz(Site, AstroTime.JulianDay());
+            Assert.Equal(expected.Alt.Degs, mount.LatestStatus.AltitudeRads * 180 / Math.PI, 2);
+            Assert.Equal(expected.Az.Degs, mount.LatestStatus.AzimuthRads * 180 / Math.PI, 2);
+            Assert.True(Degs(target, RaDec.FromRads(mount.LatestStatus.Ra2000Rads, mount.LatestStatus.Dec2000Rads)) < 0.01);
+        }
+
+        [Fact]
+        public void GotoBelowTheAltitudeSlewLimitIsRefused()
+        {
+            MountService mount = Connected();
+            Selmenex.Settings.SlewLimitAltitudeLowDegs = 20;
+            try
+            {
+                RaDec target = Sky(15, 150);
+                mount.GotoRaDec2000(target.Ra.Rads, target.Dec.Rads);
+                Assert.True(mount.IsLastSlewAborted);
+                Assert.NotEqual(MountTask.GotoRaDec2000, mount.MountTask);
+            }
+            finally
+            {
+                Selmenex.Settings.SlewLimitAltitudeLowDegs = 0;
+            }
+        }
+
+        [Fact]
+        public void SyncAndModelPointsMoveLaterGotos()
+        {
+            MountService mount = Connected();
+            RaDec target = Sky(50, 150);
+            Goto(mount, target);
+            RaDec before = Capture();
+
+            mount.SyncRaDec2000(target.Ra.Rads, target.Dec.Rads + Math.PI / 180);
+            Goto(mount, target);
+            RaDec afterSync = Capture();
+            Assert.Equal(1.0, Degs(before, afterSync), 1);
+
+            mount.ModelRaDec2000(target.Ra.Rads, target.Dec.Rads - Math.PI / 180);
+            Assert.Equal(1, mount.PointXP.NumCalPoints);
+            Goto(mount, target);
+            Assert.Equal(1.0, Degs(afterSync, Capture()), 1);
+        }
+
+        [Fact]
+        public void ParkHereUnparkAndParkPrevious()
+        {
+            MountService mount = Connected();
+            mount.ParkHere();
+            double park = mount.GetAxis0Rads();
+            Assert.Equal(MountTask.Parked, mount.MountTask);
+            Assert.True(Selmenex.Settings.MountWasParked);
+            RaDec target = Sky(50, 150);
+            mount.GotoRaDec2000(target.Ra.Rads, target.Dec.Rads);
+            Assert.True(mount.IsLastSlewAborted);
+
+            mount.UnParkMount();
+            Assert.Equal(MountTask.Idle, mount.MountTask);
+            Assert.False(Selmenex.Settings.MountWasParked);
+            Goto(mount, target);
+            mount.ParkPrevious();
+            Assert.Equal(MountTask.Parking, mount.MountTask);
+            WaitUntil(() => mount.MountTask == MountTask.Parked);
+            Assert.Equal(park, mount.GetAxis0Rads(), 6);
+        }
+
+        [Fact]
+        public void SettingsAreWrittenAndReadBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "selmenex-core-tests", Guid.NewGuid() + ".txt");
+            var settings = new SelmenexSettings(path);
+            Assert.Equal(9, settings.SlewRate);
+            settings.SlewRate = 5;
+            settings.LatitudeDegsNorth = -33.9;
+            settings.MountMeridianSweepMode = PWI4Core.Mount.MeridianSweepModes.PreferWestSide;
+            settings.Save();
+
+            var read = new SelmenexSettings(path);
+            Assert.Equal(5, read.SlewRate);
+            Assert.Equal(-33.9, read.LatitudeDegsNorth);
+            Assert.Equal(PWI4Core.Mount.MeridianSweepModes.PreferWestSide, read.MountMeridianSweepMode);
+        }
+
+        [Fact]
+        public void ConnectSearchesThenConnectsAndDisconnectCloses()
+        {
+            Selmenex.Initialize();
+            ConnectionService connection = Selmenex.Connection;
+            Assert.Equal(ConnectionStatus.Disconnected, connection.Status);
+            connection.Connect(ConnectionMode.Ip);
+            Assert.Equal(ConnectionStatus.Searching, connection.Status);
+            WaitUntil(() => connection.Status == ConnectionStatus.Connected);
+            WaitUntil(() => connection.StarSenseStatus == ConnectionStatus.Connected && connection.FocuserStatus == ConnectionStatus.Connected);
+            connection.Disconnect();
+            Assert.Equal(ConnectionStatus.Disconnected, connection.Status);
+            Assert.Equal(ConnectionStatus.Disconnected, connection.GpsStatus);
+
+            Selmenex.Settings.HandControllerAddress = "192.0.2.1";
+            connection.Connect(ConnectionMode.Ip);
+            WaitUntil(() => connection.Status == ConnectionStatus.Disconnected);
+        }
+
+        [Fact]
+        public void FocuserMovesToAPositionAndCalibrates()
+        {
+            Connected();
+            FocuserService focuser = Selmenex.Focuser;
+            WaitUntil(() => Selmenex.Connection.FocuserStatus == ConnectionStatus.Connected);
+            int target = focuser.Position - 2000;
+            focuser.MoveTo(target, true);
+            WaitUntil(() => focuser.Position == target && !DeviceBus.OpenUsb().Focuser.IsMoving);
+
+            focuser.CalibrateEnable(true);
+            Assert.True(focuser.IsCalibrating);
+            WaitUntil(() => !focuser.IsCalibrating);
+            Assert.Equal(100, focuser.PercentCalibrated);
+        }
+
+        [Fact]
+        public void StarSenseCalibratesOnAStarAndAddsAReferenceThere()
+        {
+            MountService mount = Connected();
+            StarSenseService starSense = Selmenex.StarSense;
+            WaitUntil(() => Selmenex.Connection.StarSenseStatus == ConnectionStatus.Connected);
+            RaDec star = Sky(50, 150);
+            Goto(mount, star);
+
+            starSense.PerformCalibration(star);
+            Assert.False(starSense.Status.isReady);
+            WaitUntil(() => starSense.Status.isReady);
+            Assert.True(starSense.Status.calibrationSucceeded, starSense.Status.status);
+
+            starSense.AddReferenceHere();
+            WaitUntil(() => starSense.Status.isReady);
+            Assert.True(starSense.Status.lastPlateSolved);
+            Assert.Equal(1, mount.PointXP.NumCalPoints);
+            double time = 0, az = 0, ra = 0, dec = 0, alt = 0, modelAz = 0;
+            string when = "", site = "";
+            bool include = false;
+            mount.PointXP.GetCalPoint(1, ref time, ref az, ref ra, ref dec, ref alt, ref modelAz, ref when, ref site, ref include);
+            Assert.True(Degs(star, RaDec.FromRads(ra, dec)) < 0.01);
+        }
+    }
+}
