@@ -29,13 +29,4 @@ namespace PWI4Core
             public const PecStatusValue Enabled = PecStatusValue.Enabled;
         }
     }
-
-    /// <summary>The direction buttons of the slew controls: Up/Down turn axis 1, Left/Right axis 0.</summary>
-    public enum SlewDirection
-    {
-        Up,
-        Down,
-        Left,
-        Right,
-    }
 }

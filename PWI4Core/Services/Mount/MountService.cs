@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using MountDevice;
+using PWLib;
 using PWLib.Astro;
 using PWLib.Hardware.Celestron;
 using PXPLibWF;
@@ -151,20 +152,21 @@ namespace PWI4Core.Services.Mount
             }
         }
 
-        /// <summary>Moves the axis of the direction at hand-paddle rate 1 to 9; rate 0 stops it.</summary>
+        /// <summary>Moves the axes of the direction at hand-paddle rate 1 to 9; rate 0 stops them.</summary>
         public void ManualSlewMount(SlewDirection direction, int rate)
         {
             lock (_sync)
             {
                 if (_device == null || _task == MountTask.Parked)
                     return;
-                int axis = direction == SlewDirection.Up || direction == SlewDirection.Down ? 1 : 0;
-                int sign = direction == SlewDirection.Up || direction == SlewDirection.Right ? 1 : -1;
                 CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
                 rate = Math.Max(0, Math.Min(9, rate));
-                double degsPerSec = rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec * 180 / Math.PI : config.CustomRate9Enabled ? config.CustomRate9 : 4.0;
+                double radsPerSec = (rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec * 180 / Math.PI : config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
+                if ((direction & (SlewDirection.Left | SlewDirection.Right)) != 0)
+                    _manual[0] = direction.HasFlag(SlewDirection.Right) ? radsPerSec : -radsPerSec;
+                if ((direction & (SlewDirection.Up | SlewDirection.Down)) != 0)
+                    _manual[1] = direction.HasFlag(SlewDirection.Up) ? radsPerSec : -radsPerSec;
                 _EndSlew();
-                _manual[axis] = sign * degsPerSec * Math.PI / 180;
                 _task = _manual[0] != 0 || _manual[1] != 0 ? MountTask.ManualSlew : _tracking ? MountTask.Tracking : MountTask.Idle;
                 _Drive(_Axes());
             }
@@ -728,13 +730,18 @@ namespace PWI4Core.Services.Mount
         private double[] _TrackRates(double[] axes)
         {
             double factor = _rateFactors[(int)_rate];
+            double raRate = (_Site().Latitude.Rads < 0 ? -1 : 1) * factor * SiderealRadsPerSec;
             if (PointXPCore.Equatorial && !_raDecTracking)
-                return new[] { (_Site().Latitude.Rads < 0 ? -1 : 1) * factor * SiderealRadsPerSec, 0 };
+                return new[] { raRate, 0 };
             double jd = AstroTime.JulianDay() + 1 / 86400.0;
             // The Moon and the Sun drift east among the stars by the difference of the rates.
             RaDec target = RaDec.FromRads(_trackRaDec.Ra.Rads + (1 - factor) * SiderealRadsPerSec * (jd - _trackJd) * 86400, _trackRaDec.Dec.Rads);
             double[] next = AxesOf(target, jd, axes);
-            return new[] { WrapPi(next[0] - axes[0]), WrapPi(next[1] - axes[1]) };
+            double[] rates = { WrapPi(next[0] - axes[0]), WrapPi(next[1] - axes[1]) };
+            // At the pole the hour angle, so the RA axis position, is undefined: keep the RA rate there.
+            if (PointXPCore.Equatorial && Math.Abs(rates[0] - raRate) > SiderealRadsPerSec)
+                rates[0] = raRate;
+            return rates;
         }
 
         private void _Tell(string message) => _toUser.Enqueue(u => u.NotifyUser(message));

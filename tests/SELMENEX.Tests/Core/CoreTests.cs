@@ -218,5 +218,29 @@ namespace SELMENEX.Tests.Core
             mount.PointXP.GetCalPoint(1, ref time, ref az, ref ra, ref dec, ref alt, ref modelAz, ref when, ref site, ref include);
             Assert.True(Degs(star, RaDec.FromRads(ra, dec)) < 0.01);
         }
+
+        [Fact]
+        public void ReferencesSpreadOverTheSkyFitThePolarErrorAndCorrectGotos()
+        {
+            MountService mount = Connected();
+            // Uncalibrated, the camera is the telescope: the model then points the camera.
+            Selmenex.Settings.StarSenseOffset0Rads = Selmenex.Settings.StarSenseOffset1Rads = 0;
+            WaitUntil(() => Selmenex.Connection.StarSenseStatus == ConnectionStatus.Connected);
+            foreach (double az in new[] { 60.0, 130.0, 230.0, 300.0 })
+            {
+                mount.GotoAltAz(45 * Math.PI / 180, az * Math.PI / 180);
+                WaitUntil(() => mount.IsLastSlewComplete);
+                Selmenex.StarSense.AddReferenceHere();
+                WaitUntil(() => Selmenex.StarSense.Status.isReady);
+            }
+            Assert.Equal(MountAlignmentStatus.StatusItem.QUALITY.GOOD, Selmenex.MountAlignmentStatus.PolarAlignmentStatus.Quality);
+            mount.PointXPCore.GetEquatorialPolarAlignmentAdjustments(out double az0, out double alt0, out double rot);
+            Assert.Equal(0.4, az0 * 180 / Math.PI, 1);
+            Assert.Equal(-0.3, alt0 * 180 / Math.PI, 1);
+
+            RaDec target = Sky(60, 200);
+            Goto(mount, target);
+            Assert.True(Degs(target, Capture()) < 0.02);
+        }
     }
 }
