@@ -103,10 +103,10 @@ namespace PWI4Core.Services
                 return;
             _axes = SELMENEX.Mount.CurrentAxes();
             _jd = AstroTime.JulianDay();
-            _job = job;
             Status.isReady = false;
             Status.status = status;
             _camera.Capture();
+            _job = job;
         }
 
         /// <summary>The pixel the tube points at in the camera's image.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using MountDevice;
 using PWI4Core;
@@ -17,7 +18,10 @@ namespace SELMENEX.Tests.Core
     {
         static CoreTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "selmenex-core-tests"));
+            string folder = Path.Combine(Path.GetTempPath(), "selmenex-core-tests");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
             DeviceBus.SlewDegsPerSec = 90;
         }
 
@@ -241,6 +245,21 @@ namespace SELMENEX.Tests.Core
             RaDec target = Sky(60, 200);
             Goto(mount, target);
             Assert.True(Degs(target, Capture()) < 0.02);
+        }
+
+        [Fact]
+        public void SuggestedTargetsAreBrightStarsUpNowSpreadOverTheQuarters()
+        {
+            Selmenex.Initialize();
+            double jd = AstroTime.JulianDay();
+            var targets = PointingModelTargetHelper.FindSuggestedTargets(4, 4, 10).GetAll();
+            Assert.NotEmpty(targets);
+            Assert.All(targets, t => Assert.True(t.Magnitude <= 4 && t.RaDec2000.ToAltAz(Site, jd).Alt.Degs >= 10));
+            Assert.All(targets.GroupBy(t => (int)(t.RaDec2000.ToAltAz(Site, jd).Az.Degs / 90)), q => Assert.True(q.Count() <= 4));
+
+            var aspa = PointingModelTargetHelper.FindSuggestedASPATargets(5, 50, 10);
+            Assert.InRange(aspa.Count, 1, 5);
+            Assert.All(aspa, t => Assert.True(Math.Abs(t.RaDec2000.ToHaDec(Site, jd).Ha.Degs) <= 50));
         }
     }
 }
