@@ -82,8 +82,8 @@ namespace SELMENEX.Tests.Core
             Assert.Equal(MountTask.Tracking, mount.MountTask);
             Thread.Sleep(1500);
             AltAz expected = target.ToAltAz(Site, AstroTime.JulianDay());
-            Assert.Equal(expected.Alt.Degs, mount.LatestStatus.AltitudeRads * 180 / Math.PI, 2);
-            Assert.Equal(expected.Az.Degs, mount.LatestStatus.AzimuthRads * 180 / Math.PI, 2);
+            Assert.Equal(expected.Alt.Degs, mount.LatestStatus.AltitudeRads * 180 / Math.PI, 0.01);
+            Assert.Equal(expected.Az.Degs, mount.LatestStatus.AzimuthRads * 180 / Math.PI, 0.01);
             Assert.True(Degs(target, RaDec.FromRads(mount.LatestStatus.Ra2000Rads, mount.LatestStatus.Dec2000Rads)) < 0.01);
         }
 
@@ -116,12 +116,12 @@ namespace SELMENEX.Tests.Core
             mount.SyncRaDec2000(target.Ra.Rads, target.Dec.Rads + Math.PI / 180);
             Goto(mount, target);
             RaDec afterSync = Capture();
-            Assert.Equal(1.0, Degs(before, afterSync), 1);
+            Assert.Equal(1.0, Degs(before, afterSync), 0.05);
 
             mount.ModelRaDec2000(target.Ra.Rads, target.Dec.Rads - Math.PI / 180);
             Assert.Equal(1, mount.PointXP.NumCalPoints);
             Goto(mount, target);
-            Assert.Equal(1.0, Degs(afterSync, Capture()), 1);
+            Assert.Equal(1.0, Degs(afterSync, Capture()), 0.05);
         }
 
         [Fact]
@@ -143,7 +143,7 @@ namespace SELMENEX.Tests.Core
             mount.ParkPrevious();
             Assert.Equal(MountTask.Parking, mount.MountTask);
             WaitUntil(() => mount.MountTask == MountTask.Parked);
-            Assert.Equal(park, mount.GetAxis0Rads(), 6);
+            Assert.Equal(park, mount.GetAxis0Rads(), 1e-6);
         }
 
         [Fact]
@@ -239,8 +239,8 @@ namespace SELMENEX.Tests.Core
             }
             Assert.Equal(MountAlignmentStatus.StatusItem.QUALITY.GOOD, Selmenex.MountAlignmentStatus.PolarAlignmentStatus.Quality);
             mount.PointXPCore.GetEquatorialPolarAlignmentAdjustments(out double az0, out double alt0, out double rot);
-            Assert.Equal(0.4, az0 * 180 / Math.PI, 1);
-            Assert.Equal(-0.3, alt0 * 180 / Math.PI, 1);
+            Assert.Equal(0.4, az0 * 180 / Math.PI, 0.02);
+            Assert.Equal(-0.3, alt0 * 180 / Math.PI, 0.02);
 
             RaDec target = Sky(60, 200);
             Goto(mount, target);
