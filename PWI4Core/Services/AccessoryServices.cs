@@ -1,6 +1,4 @@
 using MountDevice;
-using PWI4Core.Services.Mount;
-using PWLib.Astro;
 using PWLib.Hardware.Efa;
 
 namespace PWI4Core.Services

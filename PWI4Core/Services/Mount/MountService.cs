@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Linq;
 using MountDevice;
 using PWLib;
 using PWLib.Astro;
@@ -161,7 +160,7 @@ namespace PWI4Core.Services.Mount
                     return;
                 CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
                 rate = Math.Max(0, Math.Min(9, rate));
-                double radsPerSec = (rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec * 180 / Math.PI : config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
+                double radsPerSec = rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec : (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
                 if ((direction & (SlewDirection.Left | SlewDirection.Right)) != 0)
                     _manual[0] = direction.HasFlag(SlewDirection.Right) ? radsPerSec : -radsPerSec;
                 if ((direction & (SlewDirection.Up | SlewDirection.Down)) != 0)
@@ -194,7 +193,8 @@ namespace PWI4Core.Services.Mount
                 _tracking = false;
                 if (_task == MountTask.Tracking)
                     _task = MountTask.Idle;
-                _Drive(_Axes());
+                if (_device != null)
+                    _Drive(_Axes());
             }
         }
 
@@ -203,7 +203,7 @@ namespace PWI4Core.Services.Mount
             lock (_sync)
             {
                 _rate = rate;
-                if (_tracking)
+                if (_tracking && _device != null)
                     _Track(RaDecOf(_Axes(), AstroTime.JulianDay()));
             }
         }
