@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using PWI4Core;
-using PWLib.UserControls;
+using PWLib;
 
 namespace SYNORO.Controls
 {
@@ -17,12 +17,12 @@ namespace SYNORO.Controls
         private const int MinRate = 1;
         private const int MaxRate = 9;
 
-        private static readonly Dictionary<Keys, DirectionButton> _slewKeys = new Dictionary<Keys, DirectionButton>
+        private static readonly Dictionary<Keys, SlewDirection> _slewKeys = new Dictionary<Keys, SlewDirection>
         {
-            { Keys.Up, DirectionButton.Up },
-            { Keys.Down, DirectionButton.Down },
-            { Keys.Left, DirectionButton.Left },
-            { Keys.Right, DirectionButton.Right }
+            { Keys.Up, SlewDirection.Up },
+            { Keys.Down, SlewDirection.Down },
+            { Keys.Left, SlewDirection.Left },
+            { Keys.Right, SlewDirection.Right }
         };
 
         private static readonly HashSet<Keys> _heldKeys = new HashSet<Keys>();
@@ -54,7 +54,7 @@ namespace SYNORO.Controls
         {
             if (!_enabled)
                 return false;
-            if (_slewKeys.TryGetValue(key, out DirectionButton direction))
+            if (_slewKeys.TryGetValue(key, out SlewDirection direction))
             {
                 // A held key repeats its key-down: only the first one starts the slew.
                 if (_heldKeys.Add(key))
@@ -90,17 +90,6 @@ namespace SYNORO.Controls
         {
             foreach (Keys key in new List<Keys>(_heldKeys))
                 KeyUp(key);
-        }
-    }
-
-    /// <summary>
-    /// The hot keys as the user sees them: each key (or keys) and what it does.
-    /// </summary>
-    public class HotKeyList : List<KeyValuePair<string, string>>
-    {
-        public void Add(string keys, string action)
-        {
-            Add(new KeyValuePair<string, string>(keys, action));
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SYNORO.Forms
     {
         private readonly TextBox textBoxRa = new TextBox { Name = "textBoxRa", Width = 140 };
         private readonly TextBox textBoxDec = new TextBox { Name = "textBoxDec", Width = 140 };
-        private readonly Label labelError = new Label { Name = "labelError", AutoSize = true, ForeColor = Color.Red };
+        private readonly Label labelError = new Label { Name = "labelError", AutoSize = true };
 
         /// <summary>Raised with the entered RA and Dec (J2000, radians) when the user clicks Goto.</summary>
         public event Action<double, double> GotoSelected;
@@ -45,6 +45,7 @@ namespace SYNORO.Forms
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             Text = "GoTo RA/Dec (J2000)";
             WinFormsThemer.ApplyTheme(this);
+            labelError.ForeColor = Color.OrangeRed;
         }
 
         private void buttonGoto_Click(object sender, EventArgs e)

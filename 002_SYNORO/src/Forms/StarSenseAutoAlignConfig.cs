@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using PWI4.Core;
+using PWI4Core;
 using PWLib.Astro;
 using PWLib.Forms;
 using SYNORO.Controls;
-using SYNORO.Settings;
+using SYNORO;
 using PWLibForms;
 using PWLibForms.Forms;
 
