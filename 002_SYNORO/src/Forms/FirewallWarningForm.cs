@@ -15,18 +15,18 @@ namespace SYNORO.Forms
 
         public FirewallWarningForm()
         {
-            var flow = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, Padding = new Padding(10) };
-            flow.Controls.Add(new Label
+            var table = new TableLayoutPanel { AutoSize = true, ColumnCount = 1, Padding = new Padding(10) };
+            table.Controls.Add(new Label
             {
                 MaximumSize = new Size(360, 0),
                 AutoSize = true,
                 Text = "SELMENEX talks to the mount's WiFi module over the network. If your firewall asks, " +
                     "allow SELMENEX to communicate on private networks; otherwise the connection will fail."
             });
-            flow.Controls.Add(checkBoxDoNotShow);
+            table.Controls.Add(checkBoxDoNotShow);
             var buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            flow.Controls.Add(buttonOk);
-            Controls.Add(flow);
+            table.Controls.Add(buttonOk);
+            Controls.Add(table);
 
             AcceptButton = buttonOk;
             AutoSize = true;

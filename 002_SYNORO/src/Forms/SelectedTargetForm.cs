@@ -24,8 +24,7 @@ namespace SYNORO.Forms
 
         public SelectedTargetForm(Form owner)
         {
-            var flow = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, Padding = new Padding(5) };
-            var buttons = new FlowLayoutPanel { AutoSize = true };
+            var table = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, Padding = new Padding(5) };
             var buttonGoto = new Button { Text = "Goto", AutoSize = true };
             var buttonModel = new Button { Text = "Add to Model", AutoSize = true };
             buttonGoto.Click += (o, e) =>
@@ -38,12 +37,13 @@ namespace SYNORO.Forms
                 Hide();
                 AddToModelClicked?.Invoke(TargetName, TargetRaDec);
             };
-            buttons.Controls.Add(buttonGoto);
-            buttons.Controls.Add(buttonModel);
-            flow.Controls.Add(labelName);
-            flow.Controls.Add(tableRows);
-            flow.Controls.Add(buttons);
-            Controls.Add(flow);
+            table.Controls.Add(labelName);
+            table.SetColumnSpan(labelName, 2);
+            table.Controls.Add(tableRows);
+            table.SetColumnSpan(tableRows, 2);
+            table.Controls.Add(buttonGoto);
+            table.Controls.Add(buttonModel);
+            Controls.Add(table);
 
             Owner = owner;
             AutoSize = true;
