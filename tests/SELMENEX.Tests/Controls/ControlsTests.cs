@@ -242,5 +242,37 @@ namespace SELMENEX.Tests.Controls
             Assert.Equal(151 + 12.5 / 60, saved.LongitudeDegsEast, 6);
             Assert.Equal(-(33 + 52 / 60.0), Selmenex.Mount.LatestStatus.LatitudeDegsNorth, 6);
         }
+
+        [Fact]
+        public void HomingStatusFormHomesTheMountAndClosesWhenDone()
+        {
+            MountService mount = Connected();
+            mount.Stop();
+            var form = new HomingStatusForm();
+            form.Show();
+            Assert.Equal(MountTask.FindHome, mount.MountTask);
+            WaitUntil(() => form.IsDisposed);
+            Assert.True(mount.IsFindHomeComplete);
+        }
+
+        [Fact]
+        public void WlanWifiConfigFormSendsTheNetworkToTheWifiModule()
+        {
+            Connected();
+            using (var form = new WlanWifiConfigForm())
+            {
+                form.Show();
+                Label status = Find<Label>(form, "labelStatus");
+                Find<TextBox>(form, "textBoxNetwork").Text = "Observatory";
+                Find<TextBox>(form, "textBoxPassword").Text = "short";
+                Find<Button>(form, "buttonSend").PerformClick();
+                Assert.Contains("could not join", status.Text);
+
+                Find<TextBox>(form, "textBoxPassword").Text = "long enough";
+                Find<Button>(form, "buttonSend").PerformClick();
+                Assert.Contains("joined Observatory", status.Text);
+                Assert.Equal("Observatory", DeviceBus.OpenUsb().Wifi.NetworkName);
+            }
+        }
     }
 }
