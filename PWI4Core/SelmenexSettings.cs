@@ -96,6 +96,9 @@ namespace PWI4Core
         public string HandControllerAddress { get; set; } = "127.0.0.1";
         public string WlanAddress { get; set; } = "127.0.0.1";
 
+        /// <summary>The base address of the online object-lookup service that "SIMBAD Online" asks.</summary>
+        public string ObjectLookupUrl { get; set; } = "http://localhost:5556/";
+
         /// <summary>The encoder positions the mount parks at.</summary>
         public double ParkAxis0Rads { get; set; } = Math.PI / 2;
         public double ParkAxis1Rads { get; set; } = Math.PI / 2;
