@@ -4,16 +4,21 @@ using System.Windows.Forms;
 
 namespace PWLib.UserControls
 {
+    /// <summary>
+    /// A direction pad's button: Up/Down move the secondary axis (Dec or Alt) and Left/Right the primary
+    /// axis (RA or Az); a corner moves both.
+    /// </summary>
+    [Flags]
     public enum DirectionButton
     {
-        Up = 0,
-        Down = 1,
-        Left = 2,
-        Right = 3,
-        UpLeft = 4,
-        UpRight = 5,
-        DownLeft = 6,
-        DownRight = 7
+        Up = 1,
+        Down = 2,
+        Left = 4,
+        Right = 8,
+        UpLeft = Up | Left,
+        UpRight = Up | Right,
+        DownLeft = Down | Left,
+        DownRight = Down | Right
     }
 
     public delegate void DirectionButtonHandler(object sender, DirectionButton direction);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using MountDevice;
-using PWLib;
+using PWLib.UserControls;
 using PWLib.Astro;
 using PWLib.Hardware.Celestron;
 using PXPLibWF;
@@ -152,7 +152,7 @@ namespace PWI4Core.Services.Mount
         }
 
         /// <summary>Moves the axes of the direction at hand-paddle rate 1 to 9; rate 0 stops them.</summary>
-        public void ManualSlewMount(SlewDirection direction, int rate)
+        public void ManualSlewMount(DirectionButton direction, int rate)
         {
             lock (_sync)
             {
@@ -161,10 +161,10 @@ namespace PWI4Core.Services.Mount
                 CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
                 rate = Math.Max(0, Math.Min(9, rate));
                 double radsPerSec = rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec : (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
-                if ((direction & (SlewDirection.Left | SlewDirection.Right)) != 0)
-                    _manual[0] = direction.HasFlag(SlewDirection.Right) ? radsPerSec : -radsPerSec;
-                if ((direction & (SlewDirection.Up | SlewDirection.Down)) != 0)
-                    _manual[1] = direction.HasFlag(SlewDirection.Up) ? radsPerSec : -radsPerSec;
+                if ((direction & (DirectionButton.Left | DirectionButton.Right)) != 0)
+                    _manual[0] = direction.HasFlag(DirectionButton.Right) ? radsPerSec : -radsPerSec;
+                if ((direction & (DirectionButton.Up | DirectionButton.Down)) != 0)
+                    _manual[1] = direction.HasFlag(DirectionButton.Up) ? radsPerSec : -radsPerSec;
                 _EndSlew();
                 _task = _manual[0] != 0 || _manual[1] != 0 ? MountTask.ManualSlew : _tracking ? MountTask.Tracking : MountTask.Idle;
                 _Drive(_Axes());
