@@ -21,39 +21,9 @@ namespace SELMENEX.Tests.Controls
     /// <summary>The program's own controls and windows, on the core connected to the stand-in device.</summary>
     public class ControlsTests
     {
-        private static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "selmenex-controls-tests");
+        private static MountService Connected() => CoreRig.Connected();
 
-        static ControlsTests()
-        {
-            if (Directory.Exists(ConfigHome))
-                Directory.Delete(ConfigHome, true);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
-            DeviceBus.SlewDegsPerSec = 90;
-        }
-
-        private static MountService Connected()
-        {
-            if (Selmenex.Connection?.Status != ConnectionStatus.Connected)
-            {
-                Selmenex.Initialize();
-                Selmenex.Connection.Connect(ConnectionMode.Usb);
-                WaitUntil(() => Selmenex.Connection.Status == ConnectionStatus.Connected);
-            }
-            return Selmenex.Mount;
-        }
-
-        private static void WaitUntil(Func<bool> condition, Action eachTurn = null)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > 30000)
-                    throw new TimeoutException();
-                eachTurn?.Invoke();
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
+        private static void WaitUntil(Func<bool> condition, Action eachTurn = null) => CoreRig.WaitUntil(condition, 30000, eachTurn);
 
         internal static T Find<T>(Control parent, string name) where T : Control
         {
@@ -237,10 +207,12 @@ namespace SELMENEX.Tests.Controls
                 Find<Button>(form, "buttonOk").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            var saved = new SelmenexSettings(Path.Combine(ConfigHome, "DorrovanPWI", "Settings.txt"));
+            var saved = new SelmenexSettings(Path.Combine(CoreRig.ConfigHome, "DorrovanPWI", "Settings.txt"));
             Assert.Equal(-(33 + 52 / 60.0), saved.LatitudeDegsNorth, 6);
             Assert.Equal(151 + 12.5 / 60, saved.LongitudeDegsEast, 6);
             Assert.Equal(-(33 + 52 / 60.0), Selmenex.Mount.LatestStatus.LatitudeDegsNorth, 6);
+            // Back to the stand-in device's site, which the other tests' pointing relies on.
+            Selmenex.Mount.SetLongitudeLatitude(DeviceBus.SiteLongitudeDegs, DeviceBus.SiteLatitudeDegs);
         }
 
         [Fact]

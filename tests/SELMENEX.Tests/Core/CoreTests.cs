@@ -16,40 +16,9 @@ namespace SELMENEX.Tests.Core
     /// <summary>The core through SELMENEX, connected to the stand-in device, with its files in a folder of its own.</summary>
     public class CoreTests
     {
-        static CoreTests()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "selmenex-core-tests");
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            DeviceBus.SlewDegsPerSec = 90;
-        }
+        private static MountService Connected() => CoreRig.Connected();
 
-        private static MountService Connected()
-        {
-            if (Selmenex.Connection?.Status != ConnectionStatus.Connected)
-            {
-                Selmenex.Initialize();
-                Selmenex.Connection.Connect(ConnectionMode.Usb);
-                WaitUntil(() => Selmenex.Connection.Status == ConnectionStatus.Connected);
-            }
-            Selmenex.Mount.CancelPark();
-            Selmenex.Mount.PointXPCore.ClearCalPoints();
-            Selmenex.Mount.FindHome();
-            WaitUntil(() => Selmenex.Mount.IsFindHomeComplete);
-            return Selmenex.Mount;
-        }
-
-        private static void WaitUntil(Func<bool> condition, int timeoutMsec = 20000)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > timeoutMsec)
-                    throw new TimeoutException("condition not met in " + timeoutMsec + " ms");
-                Thread.Sleep(50);
-            }
-        }
+        private static void WaitUntil(Func<bool> condition, int timeoutMsec = 20000) => CoreRig.WaitUntil(condition, timeoutMsec);
 
         private static LatLon Site => LatLon.FromDegs(Selmenex.Settings.LatitudeDegsNorth, Selmenex.Settings.LongitudeDegsEast);
 

@@ -18,8 +18,7 @@ namespace SELMENEX.Tests.Windows
         /// <summary>Looks the name up in a shown online form at the URL; returns the form's message and the selected RA/Dec.</summary>
         private static (string text, double[] selected) LookUp(string url, string name)
         {
-            if (PWI4Core.SELMENEX.Settings == null)
-                PWI4Core.SELMENEX.Initialize();
+            CoreRig.Initialized();
             PWI4Core.SELMENEX.Settings.ObjectLookupUrl = url;
             using (var form = new FindTargetOnlineForm())
             {
