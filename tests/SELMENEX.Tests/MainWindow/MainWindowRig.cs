@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PWLib;
+using SYNORO.Forms;
+using Selmenex = PWI4Core.SELMENEX;
+
+namespace SELMENEX.Tests.MainWindow
+{
+    /// <summary>The program's main window, opened as Program opens it, and its left-bar menus used as a user does.</summary>
+    internal static class MainWindowRig
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>A shown main window; the welcome form is marked as seen so that it does not wait for a click.</summary>
+        public static DorrovanPWIMainForm Open()
+        {
+            CoreRig.Initialized();
+            Selmenex.Settings.HidePreviewStatusMessageForVersion = AppVersion.AssemblyVersionAsString;
+            Selmenex.Settings.Save();
+            var form = new DorrovanPWIMainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>A field of the window, e.g. a control by its designer name.</summary>
+        public static T Field<T>(DorrovanPWIMainForm form, string name)
+        {
+            return (T)typeof(DorrovanPWIMainForm).GetField(name, Private).GetValue(form);
+        }
+
+        /// <summary>Points at a left-bar label (e.g. "labelConnect") and returns the items of the menu that pops up.</summary>
+        public static List<Control> Menu(DorrovanPWIMainForm form, string labelName)
+        {
+            Control label = Field<Control>(form, labelName);
+            typeof(Control).GetMethod("OnMouseEnter", Private).Invoke(label, new object[] { EventArgs.Empty });
+            Control popUp = Field<Control>(form, "fvfc");
+            return All(popUp).ToList();
+        }
+
+        /// <summary>Clicks the item of a left-bar menu whose text is given.</summary>
+        public static void Click(DorrovanPWIMainForm form, string labelName, string itemText)
+        {
+            Menu(form, labelName).OfType<Button>().First(b => b.Text == itemText).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>The next window that opens (modal or not) is handed to the action, on the window's thread.</summary>
+        public static void WhenFormOpens<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (o, e) =>
+            {
+                T opened = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (opened == null)
+                    return;
+                timer.Dispose();
+                action(opened);
+            };
+            timer.Start();
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}
