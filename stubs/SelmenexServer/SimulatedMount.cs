@@ -162,6 +162,8 @@ namespace SelmenexServer
 
         private void EndSlew()
         {
+            RaHours = _targetRaHours;
+            DecDegs = _targetDecDegs;
             IsSlewing = false;
             if (_parking)
                 IsParked = true;

@@ -26,6 +26,13 @@ namespace SELMENEX.Tests.MainWindow
             return form;
         }
 
+        /// <summary>Closes the window for good; the core no longer tells it anything.</summary>
+        public static void Close(DorrovanPWIMainForm form)
+        {
+            form.Dispose();
+            Selmenex.User = null;
+        }
+
         /// <summary>A field of the window, e.g. a control by its designer name.</summary>
         public static T Field<T>(DorrovanPWIMainForm form, string name)
         {

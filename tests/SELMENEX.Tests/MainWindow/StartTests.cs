@@ -19,7 +19,7 @@ namespace SELMENEX.Tests.MainWindow
             }
             finally
             {
-                form.Dispose();
+                MainWindowRig.Close(form);
             }
         }
     }
