@@ -115,10 +115,14 @@ namespace ASCOM.SELMENEX
         {
             if (file != null)
             {
-                // The closing line must be written before the writer is disposed; the file
-                // reference is not cleared afterwards.
+                // The closing line must be written before the writer is disposed; clearing the
+                // reference makes a later line from the status thread write nothing.
                 this.Info("Logger exiting... End of file");
-                file.Dispose();
+                lock (this)
+                {
+                    file.Dispose();
+                    file = null;
+                }
             }
         }
     }
