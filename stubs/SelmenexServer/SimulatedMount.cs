@@ -27,6 +27,8 @@ namespace SelmenexServer
         private double _targetDecDegs;
         private bool _parking;
         private bool _homing;
+        /// <summary>Park and home targets stay at their hour angle; a goto's RA stays put.</summary>
+        private bool _targetFixedInHa;
         private double _parkHaHours = 0.0;
         private double _parkDecDegs = 90.0;
         private readonly double[] _axisRatesDegsPerSec = new double[2];
@@ -62,6 +64,7 @@ namespace SelmenexServer
         {
             _targetRaHours = Wrap24(raHours);
             _targetDecDegs = decDegs;
+            _targetFixedInHa = false;
             IsSlewing = true;
             IsHomed = false;
         }
@@ -111,6 +114,7 @@ namespace SelmenexServer
             IsTracking = false;
             _parking = true;
             SlewTo(LstHours - _parkHaHours, _parkDecDegs);
+            _targetFixedInHa = true;
         }
 
         public void Unpark()
@@ -130,6 +134,7 @@ namespace SelmenexServer
             IsTracking = false;
             _homing = true;
             SlewTo(LstHours, 90.0);
+            _targetFixedInHa = true;
         }
 
         /// <summary>Moves the axes for the time that passed since the last tick.</summary>
@@ -140,7 +145,7 @@ namespace SelmenexServer
                 RaHours = Wrap24(RaHours + SiderealHoursPerSec * seconds);
             if (IsSlewing)
             {
-                if (!IsTracking)
+                if (_targetFixedInHa)
                     _targetRaHours = Wrap24(_targetRaHours + SiderealHoursPerSec * seconds);
                 double stepDegs = SlewRateDegsPerSec * seconds;
                 double raErrorDegs = Wrap12(_targetRaHours - RaHours) * 15.0;
