@@ -72,5 +72,34 @@ namespace SELMENEX.Tests.MainWindow
                     yield return grandChild;
             }
         }
+    
+
+        /// <summary>A main window whose mount is connected by USB through its Connect menu.</summary>
+        public static DorrovanPWIMainForm OpenConnected()
+        {
+            DorrovanPWIMainForm form = Open();
+            if (Selmenex.Connection.Status == PWI4Core.Services.ConnectionStatus.Connected)
+                Selmenex.Connection.Disconnect();
+            Click(form, "labelConnect", "Mount USB");
+            CoreRig.WaitUntil(() => Field<bool>(form, "wasConnected"));
+            return form;
+        }
+
+        /// <summary>Disconnects, closes the window's dialogs and lets go of the window.</summary>
+        public static void Done(DorrovanPWIMainForm form)
+        {
+            Selmenex.Connection.Disconnect();
+            Selmenex.User = null;
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f != form)
+                    f.Dispose();
+            form.Dispose();
+        }
+
+        /// <summary>Clicks the button of a (message) window that has the given text.</summary>
+        public static void Press(Form f, string text)
+        {
+            All(f).OfType<Button>().First(b => b.Text == text).PerformClick();
+        }
     }
 }
