@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,6 +37,24 @@ namespace SELMENEX.Tests.MainWindow
                 Selmenex.Settings.LongitudeDegsEast = lon;
                 Selmenex.Settings.Save();
                 MainWindowRig.Done(form);
+            }
+        }
+
+        [Fact]
+        public void ASecondStartFindsTheProgramRunningInAnotherProcess()
+        {
+            var first = Process.Start(new ProcessStartInfo("mono", "\"" + new System.Uri(typeof(DorrovanPWIMainForm).Assembly.CodeBase).LocalPath + "\"") { UseShellExecute = false });
+            try
+            {
+                bool found = false;
+                var second = new SingleInstanceApp("DorrovanPWISingleInstanceMutex");
+                second.AppAlreadyRunning += () => found = true;
+                CoreRig.WaitUntil(() => { second.Run(); return found; });
+            }
+            finally
+            {
+                if (!first.HasExited)
+                    first.Kill();
             }
         }
 
