@@ -72,5 +72,73 @@ namespace SELMENEX.Tests.MainWindow
                     yield return grandChild;
             }
         }
+
+        /// <summary>Connects the window's way (Connect, Mount USB) unless connected; the mount then as CoreRig leaves it.</summary>
+        public static void Connect(DorrovanPWIMainForm form)
+        {
+            if (Selmenex.Connection?.Status != PWI4Core.Services.ConnectionStatus.Connected)
+            {
+                Click(form, "labelConnect", "Mount USB");
+                CoreRig.WaitUntil(() => Selmenex.Connection.Status == PWI4Core.Services.ConnectionStatus.Connected);
+            }
+            CoreRig.Connected();
+            // The accessories are found after the mount; an alignment waits for the GPS lock.
+            CoreRig.WaitUntil(() => Selmenex.Connection.StarSenseStatus == PWI4Core.Services.ConnectionStatus.Connected
+                && Selmenex.Connection.GpsStatus == PWI4Core.Services.ConnectionStatus.Connected && Selmenex.Gps.HasLock);
+            CoreRig.WaitUntil(() => Field<Control>(form, "_alignSelectionPanel").Visible);
+        }
+
+        /// <summary>Clicks an alignment-step button once it shows the text given (the window's timer runs meanwhile).</summary>
+        public static void Press(DorrovanPWIMainForm form, string buttonName, string text)
+        {
+            var button = Field<Button>(form, buttonName);
+            CoreRig.WaitUntil(() => button.Visible && button.Text == text);
+            button.PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Waits until the alignment step shown has the title given.</summary>
+        public static void Step(DorrovanPWIMainForm form, string title)
+        {
+            var label = Field<Label>(form, "labelAlignTitle");
+            CoreRig.WaitUntil(() => label.Visible && label.Text == title);
+        }
+
+        /// <summary>Clicks the item of the alignment menu (Perform Alignment) whose text is given.</summary>
+        public static void AlignOption(DorrovanPWIMainForm form, string text)
+        {
+            All(Field<Control>(form, "flowLayoutPanelAlignOptions")).OfType<Button>().First(b => b.Text == text).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Turns the sky chart to the position and clicks its middle, as a user clicks a star.</summary>
+        public static void ClickSky(DorrovanPWIMainForm form, PWLib.Astro.RaDec raDec)
+        {
+            var sky = Field<PWLibForms.Controls.ucNewSkyViewer>(form, "skyViewer");
+            sky.CenterOn(raDec.Ra.Rads, raDec.Dec.Rads);
+            Application.DoEvents();
+            typeof(Control).GetMethod("OnMouseClick", Private).Invoke(sky,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, sky.Width / 2, sky.Height / 2, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Answers the next file dialog with the path: under Mono a file dialog shows a form of its own, whose name box
+        /// is filled and whose Open/Save button is clicked.
+        /// </summary>
+        public static void WhenFileDialogOpens(string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (o, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+            };
+            timer.Start();
+        }
     }
 }
