@@ -60,7 +60,6 @@ namespace SYNORO {
         public void RunLoadAlignment() {
             TargetAction onSlewComplete = (name, raDec) => {
                 _SyncMountModel(raDec);
-                _EndAlignment();
             };
 
             this.IsAligning = true;
@@ -80,7 +79,6 @@ namespace SYNORO {
         public void RunLastAlignment() {
             TargetAction onSlewComplete = (name, raDec) => {
                 _SyncMountModel(raDec);
-                _EndAlignment();
             };
             this.IsAligning = true;
             _GotoHomeThen(
