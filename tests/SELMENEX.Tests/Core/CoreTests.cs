@@ -113,6 +113,7 @@ namespace SELMENEX.Tests.Core
             Assert.Equal(MountTask.Parking, mount.MountTask);
             WaitUntil(() => mount.MountTask == MountTask.Parked);
             Assert.Equal(park, mount.GetAxis0Rads(), 1e-6);
+            mount.CancelPark();
         }
 
         [Fact]

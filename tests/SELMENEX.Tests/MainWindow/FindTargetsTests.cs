@@ -31,7 +31,7 @@ namespace SELMENEX.Tests.MainWindow
             if (Selmenex.Mount.IsAligned())
                 MainWindowRig.Click(form, "labelAlignment", "Delete Alignment");
             Selmenex.Mount.Stop();
-            form.Dispose();
+            MainWindowRig.Close(form);
         }
 
         private static void AssertSlewsTo(RaDec target)

@@ -53,7 +53,7 @@ namespace SELMENEX.Tests.MainWindow
             finally
             {
                 Selmenex.Settings.SkyViewerAlignRefs = alignRefs;
-                form.Dispose();
+                MainWindowRig.Close(form);
             }
         }
 

@@ -74,7 +74,7 @@ namespace SELMENEX.Tests.MainWindow
             }
             finally
             {
-                form.Dispose();
+                MainWindowRig.Close(form);
             }
         }
     }
