@@ -24,6 +24,9 @@ namespace SELMENEX.Tests.MainWindow
             try
             {
                 CoreRig.WaitUntil(() => Selmenex.Connection.FocuserStatus == ConnectionStatus.Connected);
+                // Mid-travel, so that an earlier test's calibration has not left it at the outer stop.
+                Selmenex.Focuser.MoveTo(MountDevice.SimulatedFocuser.TravelSteps / 2, false);
+                CoreRig.WaitUntil(() => Selmenex.Focuser.Position == MountDevice.SimulatedFocuser.TravelSteps / 2);
                 int start = Selmenex.Focuser.Position;
                 Control moveOut = MainWindowRig.Menu(form, "labelFocuser").First(c => c.Text == "Move Out");
                 Mouse(moveOut, "OnMouseDown");
