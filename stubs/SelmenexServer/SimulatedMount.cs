@@ -56,9 +56,9 @@ namespace SelmenexServer
 
         public static bool IsWestOfMeridian(double haHours) => Wrap24(haHours) < 12.0;
 
-        public double AltitudeDegs => AltAzDegs().Item1;
+        public double AltitudeDegs => CurrentAltAz().Alt.Degs;
 
-        public double AzimuthDegs => AltAzDegs().Item2;
+        public double AzimuthDegs => CurrentAltAz().Az.Degs;
 
         public void SlewTo(double raHours, double decDegs)
         {
@@ -179,16 +179,9 @@ namespace SelmenexServer
             _parking = _homing = false;
         }
 
-        private Tuple<double, double> AltAzDegs()
+        private AltAz CurrentAltAz()
         {
-            double ha = HaHours * Math.PI / 12.0;
-            double dec = DecDegs * Math.PI / 180.0;
-            double lat = LatitudeDegs * Math.PI / 180.0;
-            double sinAlt = Math.Sin(dec) * Math.Sin(lat) + Math.Cos(dec) * Math.Cos(lat) * Math.Cos(ha);
-            double alt = Math.Asin(Math.Max(-1.0, Math.Min(1.0, sinAlt)));
-            double az = Math.Atan2(-Math.Cos(dec) * Math.Sin(ha), Math.Sin(dec) * Math.Cos(lat) - Math.Cos(dec) * Math.Sin(lat) * Math.Cos(ha));
-            double azDegs = az * 180.0 / Math.PI;
-            return Tuple.Create(alt * 180.0 / Math.PI, azDegs < 0 ? azDegs + 360.0 : azDegs);
+            return new HaDec(Angle.FromHours(HaHours), Angle.FromDegs(DecDegs)).ToAltAz(Angle.FromDegs(LatitudeDegs));
         }
 
         private static double Clamp(double value, double limit) => Math.Max(-limit, Math.Min(limit, value));
