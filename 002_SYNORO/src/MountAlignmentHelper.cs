@@ -197,6 +197,7 @@ namespace SYNORO {
                             _alignView.SetTitle("Adjust Knobs");
                             _alignView.SetView("Adjust polar-alignment knobs until the star is centered within the telescope.\n\nNOTE: Star might not initially be within the eye-piece.");
                             _alignView.SetLeftButton("Complete", () => {
+                                this.AspaCompleted = true;
                                 _alignView.Reset();
                                 _alignView.SetTitle("ASPA Complete!");
                                 _alignView.SetView("Polar alignment complete!\n\nFor the more accurate future alignment results, please perform a new alignment.");

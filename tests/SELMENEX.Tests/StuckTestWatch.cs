@@ -12,6 +12,7 @@ namespace SELMENEX.Tests
     /// <summary>
     /// A test still running after three minutes is stuck (a dialog nobody closes, a lock): the run prints its name,
     /// the windows open with their texts and every thread's stack (Mono's dump on SIGQUIT), then ends non-zero.
+    /// A test that takes over 30 s is named with its time.
     /// </summary>
     [AttributeUsage(AttributeTargets.Assembly)]
     internal sealed class StuckTestWatchAttribute : BeforeAfterTestAttribute
@@ -51,6 +52,8 @@ namespace SELMENEX.Tests
 
         public override void After(MethodInfo methodUnderTest)
         {
+            if (_running.Elapsed > TimeSpan.FromSeconds(30))
+                Console.WriteLine("SLOW: " + _test + " " + (int)_running.Elapsed.TotalSeconds + " s");
             _test = null;
         }
     }

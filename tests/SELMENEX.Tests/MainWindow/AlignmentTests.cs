@@ -157,6 +157,7 @@ namespace SELMENEX.Tests.MainWindow
                 Press(form, Left, "Complete");
                 Step(form, "ASPA Complete!");
                 Press(form, Right, "Exit");
+                Assert.DoesNotContain(Menu(form, "labelAlignment"), c => c.Text == "Perform ASPA");
             }
             finally
             {

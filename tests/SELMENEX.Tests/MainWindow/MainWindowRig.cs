@@ -159,8 +159,9 @@ namespace SELMENEX.Tests.MainWindow
         }
 
         /// <summary>
-        /// Answers the next file dialog with the path: under Mono a file dialog shows a form of its own, whose name box
-        /// is filled and whose Open/Save button is clicked.
+        /// Answers the next file dialog with the path: under Mono a file dialog shows a form of its own, whose folder
+        /// view is turned to the path's folder (it starts in the user's desktop folder, which a fresh machine may lack),
+        /// whose name box is filled and whose Open/Save button is clicked.
         /// </summary>
         public static void WhenFileDialogOpens(string path)
         {
@@ -171,6 +172,9 @@ namespace SELMENEX.Tests.MainWindow
                 if (dialog == null)
                     return;
                 timer.Dispose();
+                Control folderView = All(dialog).First(c => c.GetType().Name == "MWFFileView");
+                folderView.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) })
+                    .Invoke(folderView, new object[] { null, System.IO.Path.GetDirectoryName(path) });
                 All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
             };
