@@ -57,7 +57,7 @@ namespace SELMENEX.Tests.MainWindow
                         MainWindowRig.All(form).OfType<Button>().Single(b => b.Text == "Get network time").PerformClick();
                         Application.DoEvents();
                         var texts = MainWindowRig.All(form).Select(c => c.Text).ToList();
-                        Assert.Contains(texts, t => (t.StartsWith("9.") || t.StartsWith("10.")) && t.EndsWith("seconds behind network time"));
+                        Assert.Contains(texts, t => System.Text.RegularExpressions.Regex.IsMatch(t, @"^(9|10)[.,]\d+ seconds behind network time$"));
                         Assert.Contains("Clock error is high and should be corrected", texts);
                     }
                 }

@@ -26,7 +26,7 @@ namespace SELMENEX.Tests.MainWindow
             DorrovanPWIMainForm form = MainWindowRig.OpenConnected();
             try
             {
-                Assert.Matches(@"^\w+ at 1\d\.\d\dV$", MainWindowRig.Menu(form, "labelMountControls")[1].Text);
+                Assert.Matches(@"^\w+ at 1\d[.,]\d\dV$", MainWindowRig.Menu(form, "labelMountControls")[1].Text);
                 Selmenex.Mount.ManualSlewMount(PWLib.UserControls.DirectionButton.Up, 9);
                 MainWindowRig.Click(form, "labelMountControls", "Stop Mount");
                 Assert.Equal(MountTask.Idle, Selmenex.Mount.MountTask);
