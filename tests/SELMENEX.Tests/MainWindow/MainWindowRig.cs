@@ -79,7 +79,6 @@ namespace SELMENEX.Tests.MainWindow
                     yield return grandChild;
             }
         }
-    
 
         /// <summary>A main window whose mount is connected by USB through its Connect menu.</summary>
         public static DorrovanPWIMainForm OpenConnected()
