@@ -66,7 +66,7 @@ namespace SYNORO.Controls
                 rate = key - Keys.D0;
             else if (key >= Keys.NumPad1 && key <= Keys.NumPad9)
                 rate = key - Keys.NumPad0;
-            else if (key == Keys.Add || key == Keys.Oemplus)
+            else if (key == Keys.Add || (key & ~Keys.Shift) == Keys.Oemplus)
                 rate = SlewRate + 1;
             else if (key == Keys.Subtract || key == Keys.OemMinus)
                 rate = SlewRate - 1;

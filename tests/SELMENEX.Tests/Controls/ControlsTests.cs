@@ -108,6 +108,8 @@ namespace SELMENEX.Tests.Controls
                 Assert.Equal(4, Selmenex.Settings.SlewRate);
 
                 SelmenexHotKeys.SetEnabled(true);
+                jog.Press(Keys.Shift | Keys.Oemplus);
+                Assert.Equal(5, SelmenexHotKeys.SlewRate);
                 jog.Press(Keys.D7);
                 WaitUntil(() => Find<Label>(jog, "labelRate").Text == "7");
                 double start = device.GetEncoderRads(1);
