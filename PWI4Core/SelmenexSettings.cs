@@ -99,9 +99,6 @@ namespace PWI4Core
         /// <summary>The base address of the online object-lookup service that "SIMBAD Online" asks.</summary>
         public string ObjectLookupUrl { get; set; } = "http://localhost:5556/";
 
-        /// <summary>The time server the network time window offers: "host" (SNTP port 123) or "host:port".</summary>
-        public string NtpServer { get; set; } = "127.0.0.1";
-
         /// <summary>The encoder positions the mount parks at.</summary>
         public double ParkAxis0Rads { get; set; } = Math.PI / 2;
         public double ParkAxis1Rads { get; set; } = Math.PI / 2;

@@ -322,7 +322,7 @@ namespace SYNORO.Forms
             this.labelClockError.Text = "390 days 14 hours 20 minute 30.91 seconds too fast";
 
             this.comboBoxNtpServer.FormattingEnabled = true;
-            this.comboBoxNtpServer.Items.AddRange(new object[] { SELMENEX.Settings.NtpServer });
+            this.comboBoxNtpServer.Items.AddRange(new object[] { "time.google.com", "pool.ntp.org" });
             this.comboBoxNtpServer.Location = new System.Drawing.Point(138, 14);
             this.comboBoxNtpServer.Name = "comboBoxNtpServer";
             this.comboBoxNtpServer.Size = new System.Drawing.Size(152, 21);

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using SYNORO.Forms;
 using Xunit;
-using Selmenex = PWI4Core.SELMENEX;
 
 namespace SELMENEX.Tests.MainWindow
 {
@@ -28,10 +27,8 @@ namespace SELMENEX.Tests.MainWindow
         }
 
         [Fact]
-        public void NetworkTimeComesFromTheConfiguredServerWithTheClockError()
+        public void NetworkTimeComesFromTheTypedServerWithTheClockError()
         {
-            CoreRig.Initialized();
-            string server = Selmenex.Settings.NtpServer;
             using (var sntp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 // A server whose clock is 10 s ahead of this one.
@@ -48,22 +45,15 @@ namespace SELMENEX.Tests.MainWindow
                         reply[32 + i] = reply[40 + i] = (byte)(seconds >> (24 - 8 * i));
                     sntp.Send(reply, reply.Length, from);
                 });
-                Selmenex.Settings.NtpServer = "127.0.0.1:" + ((IPEndPoint)sntp.Client.LocalEndPoint).Port;
-                try
+                using (var form = new NetworkTimeForm())
                 {
-                    using (var form = new NetworkTimeForm())
-                    {
-                        form.Show();
-                        MainWindowRig.All(form).OfType<Button>().Single(b => b.Text == "Get network time").PerformClick();
-                        Application.DoEvents();
-                        var texts = MainWindowRig.All(form).Select(c => c.Text).ToList();
-                        Assert.Contains(texts, t => System.Text.RegularExpressions.Regex.IsMatch(t, @"^(9|10)[.,]\d+ seconds behind network time$"));
-                        Assert.Contains("Clock error is high and should be corrected", texts);
-                    }
-                }
-                finally
-                {
-                    Selmenex.Settings.NtpServer = server;
+                    form.Show();
+                    MainWindowRig.All(form).OfType<ComboBox>().Single().Text = "127.0.0.1:" + ((IPEndPoint)sntp.Client.LocalEndPoint).Port;
+                    MainWindowRig.All(form).OfType<Button>().Single(b => b.Text == "Get network time").PerformClick();
+                    Application.DoEvents();
+                    var texts = MainWindowRig.All(form).Select(c => c.Text).ToList();
+                    Assert.Contains(texts, t => System.Text.RegularExpressions.Regex.IsMatch(t, @"^(9|10)[.,]\d+ seconds behind network time$"));
+                    Assert.Contains("Clock error is high and should be corrected", texts);
                 }
             }
         }
