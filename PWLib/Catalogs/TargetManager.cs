@@ -2,24 +2,9 @@ using System;
 
 namespace PWLib.Catalogs
 {
-    /// <summary>Holds the target the user picked last and tells listeners when it changes.</summary>
+    /// <summary>The event the main window listens to for a picked target; nothing in the program raises it, so it keeps no listeners.</summary>
     public static class TargetManager
     {
-        private static object _selectedTarget;
-
-        public static event Action<object> SelectedTargetChanged;
-
-        /// <summary>The picked target (e.g. a SkyObject), or null; setting another one raises SelectedTargetChanged.</summary>
-        public static object SelectedTarget
-        {
-            get => _selectedTarget;
-            set
-            {
-                if (Equals(_selectedTarget, value))
-                    return;
-                _selectedTarget = value;
-                SelectedTargetChanged?.Invoke(value);
-            }
-        }
+        public static event Action<object> SelectedTargetChanged { add { } remove { } }
     }
 }

@@ -11,7 +11,7 @@ namespace PXPLibWF
 {
     /// <summary>
     /// The pointing-model window: the model's calibration points with how far the fit misses each,
-    /// the fitted terms and the overall error; File opens and saves model files.
+    /// the fitted terms and the overall error; File opens a model file.
     /// </summary>
     public class PointXP6MainForm : Form
     {
@@ -31,8 +31,7 @@ namespace PXPLibWF
                 _listViewPoints.Columns.Add(column, column == "#" || column == "Used" ? 40 : 100);
 
             var file = new ToolStripMenuItem("File");
-            file.DropDownItems.Add(new ToolStripMenuItem("Open...", null, (o, e) => _OpenOrSave(new OpenFileDialog(), _core.Load)));
-            file.DropDownItems.Add(new ToolStripMenuItem("Save...", null, (o, e) => _OpenOrSave(new SaveFileDialog(), _core.Save)));
+            file.DropDownItems.Add(new ToolStripMenuItem("Open...", null, (o, e) => _Open()));
             var menu = new MenuStrip();
             menu.Items.Add(file);
 
@@ -76,17 +75,17 @@ namespace PXPLibWF
 
         private static double _Arcmin(double rads) => rads * ArcsecPerRad / 60.0;
 
-        /// <summary>Asks for a model file, then loads or saves it; a failure is shown, not thrown.</summary>
-        private void _OpenOrSave(FileDialog dialog, Action<string> action)
+        /// <summary>Asks for a model file, then loads it; a failure is shown, not thrown.</summary>
+        private void _Open()
         {
-            using (dialog)
+            using (var dialog = new OpenFileDialog())
             {
                 dialog.Filter = "PointXP files (*.pxp)|*.pxp|All files|*.*";
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 try
                 {
-                    action(dialog.FileName);
+                    _core.Load(dialog.FileName);
                 }
                 catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is FormatException)
                 {

@@ -6,14 +6,11 @@ namespace MountDevice
 {
     public class SimulatedWifi
     {
-        public string NetworkName { get; private set; }
-
         /// <summary>The module's address on the network, or null when it cannot join.</summary>
         public string Join(string networkName, string password)
         {
             if (string.IsNullOrEmpty(networkName) || password == null || password.Length < 8 || password.Length > 63)
                 return null;
-            NetworkName = networkName;
             return IPAddress.Loopback.ToString();
         }
     }

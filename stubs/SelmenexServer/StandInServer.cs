@@ -25,14 +25,12 @@ namespace SelmenexServer
 
         public SimulatedMount Mount { get; }
         public SimulatedFocuser Focuser { get; }
-        public bool IsGem { get; }
         public double MaxSlewSpeedRadsPerSec { get; }
 
         public StandInServer(int port, double latitudeDegs, double longitudeDegs)
         {
             Mount = new SimulatedMount(latitudeDegs, longitudeDegs, 10.0);
             Focuser = new SimulatedFocuser(60000, 20000);
-            IsGem = true;
             MaxSlewSpeedRadsPerSec = 4.0 * Math.PI / 180.0;
             _listener.Prefixes.Add("http://localhost:" + port + "/");
             _listener.Start();
@@ -130,9 +128,8 @@ namespace SelmenexServer
                 case "/mount/pulseguide": Mount.PulseGuide((int)Number(query, "dir"), (int)Number(query, "msec"), Number(query, "rate")); return ok;
                 case "/mount/sideofpier": return Mount.IsSideOfPierWest ? "1" : "0";
                 case "/mount/destinationsideofpier": return SimulatedMount.IsWestOfMeridian(Mount.LstHours - Number(query, "ra")) ? "0" : "1";
-                case "/mount/alignment_mode": return IsGem ? "GEM" : "AAM";
+                case "/mount/alignment_mode": return "GEM";
                 case "/mount/maximumslewspeed": return StringUtil.FormatDoubleStrict(MaxSlewSpeedRadsPerSec);
-                case "/mount/reconnect": return Bool(true);
 
                 case "/focuser/isconnected": return Bool(true);
                 case "/focuser/ismoving": return Bool(Focuser.IsMoving);
@@ -158,7 +155,7 @@ namespace SelmenexServer
                 Pair("mount.is_slewing", Mount.IsSlewing),
                 Pair("mount.is_tracking", Mount.IsTracking),
                 Pair("mount.is_pulse_guiding", Mount.IsPulseGuiding),
-                Pair("mount.is_gem", IsGem),
+                Pair("mount.is_gem", true),
                 Pair("mount.lst_rads", Mount.LstHours * Math.PI / 12.0),
                 Pair("mount.meridian_sweep_angle_rads", 0.0),
                 Pair("mount.is_side_of_pier_west", Mount.IsSideOfPierWest),

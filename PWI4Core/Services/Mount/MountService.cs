@@ -529,7 +529,7 @@ namespace PWI4Core.Services.Mount
                 double[] axes = _Axes();
                 bool moving = _device.IsSlewing(0) || _device.IsSlewing(1);
                 if (_slew == Slew.Slewing && !moving)
-                    _Arrive(axes, jd);
+                    _Arrive(axes);
                 else if (_task == MountTask.Parking && !moving)
                     _Park();
                 else if (_task == MountTask.FindHome && !moving)
@@ -642,7 +642,7 @@ namespace PWI4Core.Services.Mount
         }
 
         /// <summary>A goto's axes have stopped: done when on the target, else a short slew to where it has moved.</summary>
-        private void _Arrive(double[] axes, double jd)
+        private void _Arrive(double[] axes)
         {
             double[] goal = _GotoAxes(_target, out string refusal);
             if (goal == null)

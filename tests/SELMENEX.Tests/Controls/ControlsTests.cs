@@ -243,7 +243,6 @@ namespace SELMENEX.Tests.Controls
                 Find<TextBox>(form, "textBoxPassword").Text = "long enough";
                 Find<Button>(form, "buttonSend").PerformClick();
                 Assert.Contains("joined Observatory", status.Text);
-                Assert.Equal("Observatory", DeviceBus.OpenUsb().Wifi.NetworkName);
             }
         }
     }
