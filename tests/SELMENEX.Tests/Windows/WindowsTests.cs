@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObjectLookupServer;
 using PWI4Core;
@@ -53,15 +55,27 @@ namespace SELMENEX.Tests.Windows
         }
 
         [Fact]
-        public void VersionHistoryFormListsTheVersionsNewestFirst()
+        public void VersionHistoryFormListsTheRunningVersionThenTheFilesVersionsNewestFirst()
         {
-            VersionHistory history = VersionHistory.GetCurrent();
-            using (var form = new VersionHistoryForm())
+            string path = Path.Combine(PWLib.Paths.CurrentExecutableDir, "VersionHistory.txt");
+            FieldInfo current = typeof(VersionHistory).GetField("_current", BindingFlags.NonPublic | BindingFlags.Static);
+            File.WriteAllLines(path, new[] { "0.9.0.0|2026-05-01|Sky chart", "0.8.0.0|2026-01-01|First steps" });
+            current.SetValue(null, null);
+            try
             {
-                string text = All<TextBox>(form)[0].Text;
-                int[] at = history.Entries.Select(e => text.IndexOf("Version " + e.Version)).ToArray();
-                Assert.Equal(at.OrderBy(i => i), at);
-                Assert.DoesNotContain(-1, at);
+                using (var form = new VersionHistoryForm())
+                {
+                    string text = All<TextBox>(form)[0].Text;
+                    int[] at = new[] { "Version " + new VersionHistory().CurrentVersion + " - this version", "Version 0.9.0.0 (2026-05-01)\r\nSky chart", "Version 0.8.0.0 (2026-01-01)\r\nFirst steps" }
+                        .Select(s => text.IndexOf(s, System.StringComparison.Ordinal)).ToArray();
+                    Assert.Equal(at.OrderBy(i => i), at);
+                    Assert.DoesNotContain(-1, at);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+                current.SetValue(null, null);
             }
         }
 
