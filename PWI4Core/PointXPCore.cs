@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using PWLib.Astro;
+using static PWLib.Astro.Coordinates;
 using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
 
 namespace PXPLibWF
@@ -236,8 +237,6 @@ namespace PXPLibWF
             }
             return new AltAz(Angle.FromRads(Math.Asin(Math.Max(-1, Math.Min(1, z)))), Angle.FromRads((Math.Atan2(y, x) + 2 * Math.PI) % (2 * Math.PI)));
         }
-
-        private static double WrapPi(double rads) => rads - 2 * Math.PI * Math.Floor((rads + Math.PI) / (2 * Math.PI));
 
         /// <summary>Gaussian elimination with partial pivoting of an n by n+1 system.</summary>
         private static double[] Solve(double[,] m, int n)

@@ -74,8 +74,8 @@ namespace PWI4Core.Services
                 {
                     double[] cameraAxes = mount.AxesOf(solved, _jd, _axes);
                     double[] tubeAxes = mount.AxesOf(_star, _jd, _axes);
-                    _settings.StarSenseOffset0Rads = MountService.WrapPi(cameraAxes[0] - tubeAxes[0]);
-                    _settings.StarSenseOffset1Rads = MountService.WrapPi(cameraAxes[1] - tubeAxes[1]);
+                    _settings.StarSenseOffset0Rads = Coordinates.WrapPi(cameraAxes[0] - tubeAxes[0]);
+                    _settings.StarSenseOffset1Rads = Coordinates.WrapPi(cameraAxes[1] - tubeAxes[1]);
                     _settings.StarSenseCalibrated = true;
                     _settings.Save();
                     _SetCentroid();

@@ -48,7 +48,7 @@ namespace PWLib.Astro
     }
 
     /// <summary>The spherical rotations behind the coordinate conversions.</summary>
-    internal static class Coordinates
+    public static class Coordinates
     {
         private const double ArcsecToRads = Math.PI / (180.0 * 3600.0);
 

@@ -4,6 +4,7 @@ using System.IO;
 using MountDevice;
 using PWLib.UserControls;
 using PWLib.Astro;
+using static PWLib.Astro.Coordinates;
 using PWLib.Hardware.Celestron;
 using PXPLibWF;
 using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
@@ -459,8 +460,6 @@ namespace PWI4Core.Services.Mount
         }
 
         internal static string LastAlignPath => Path.Combine(SELMENEX.DataDirectory, "LastAlignment.pxp");
-
-        internal static double WrapPi(double rads) => rads - 2 * Math.PI * Math.Floor((rads + Math.PI) / (2 * Math.PI));
 
         /// <summary>The encoder positions now, or null when not connected.</summary>
         internal double[] CurrentAxes() => _device == null ? null : _Axes();
