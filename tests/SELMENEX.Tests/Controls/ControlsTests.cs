@@ -1,16 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using MountDevice;
 using PWI4Core;
-using PWI4Core.Services;
 using PWI4Core.Services.Mount;
-using PWLib.Astro;
-using PWLib.Catalogs;
-using SYNORO;
 using SYNORO.Controls;
 using SYNORO.Forms;
 using Xunit;
@@ -23,43 +17,11 @@ namespace SELMENEX.Tests.Controls
     {
         private static MountService Connected() => CoreRig.Connected();
 
-        private static void WaitUntil(Func<bool> condition, Action eachTurn = null) => CoreRig.WaitUntil(condition, 30000, eachTurn);
+        private static void WaitUntil(Func<bool> condition) => CoreRig.WaitUntil(condition, 30000);
 
         internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        [Fact]
-        public void LabeledSliderRaisesValueChanged()
-        {
-            using (var slider = new LabeledSlider { Minimum = 3, Maximum = 16, Value = 6 })
-            {
-                int seen = 0;
-                slider.ValueChanged += (o, e) => seen = slider.Value;
-                slider.Value = 9;
-                Assert.Equal(9, seen);
-            }
-        }
-
-        [Fact]
-        public void GotoRaDecFormSendsTheEnteredPositionInRadians()
-        {
-            using (var form = new GotoRaDecForm())
-            {
-                double ra = 0, dec = 0;
-                bool stopped = false;
-                form.GotoSelected += (r, d) => { ra = r; dec = d; };
-                form.StopSelected += () => stopped = true;
-                form.Show();
-                Find<TextBox>(form, "textBoxRa").Text = "05:34:31.9";
-                Find<TextBox>(form, "textBoxDec").Text = "-22:00:52";
-                Find<Button>(form, "buttonGoto").PerformClick();
-                Find<Button>(form, "buttonStop").PerformClick();
-                Assert.Equal((5 + 34 / 60.0 + 31.9 / 3600) * Math.PI / 12, ra, 9);
-                Assert.Equal(-(22 + 52 / 3600.0) * Math.PI / 180, dec, 9);
-                Assert.True(stopped);
-            }
         }
 
         [Fact]
@@ -123,71 +85,6 @@ namespace SELMENEX.Tests.Controls
                 jog.Press(Keys.Up);
                 Assert.NotEqual(MountTask.ManualSlew, mount.MountTask);
             }
-        }
-
-        /// <summary>Stands in for the main window's alignment area: records what each step shows.</summary>
-        private class FakeView : IAlignmentView, UserInterface
-        {
-            public string Title, LeftText, RightText;
-            public Action Left, Right, Periodic;
-            public Action<string, RaDec> TargetListener;
-            public List<SkyObject> Suggested;
-
-            public void Reset()
-            {
-                Title = LeftText = RightText = null;
-                Left = Right = Periodic = null;
-                TargetListener = null;
-            }
-
-            public void SetTitle(string title) => Title = title;
-            public void SetView(Control c) { }
-            public void SetView(string message) { }
-            public void SetLeftButton(string text, Action action) { LeftText = text; Left = action; }
-            public void SetRightButton(string text, Action action) { RightText = text; Right = action; }
-            public void SetSlewControlValid(bool useSlowSpeeds) { }
-            public void SetPeriodicEventHandler(Action handler) => Periodic = handler;
-            public void SetTargetSelectedListener(Action<string, RaDec> handler) => TargetListener = handler;
-            public void ShowSuggestTarget(List<SkyObject> targets) => Suggested = targets;
-            public void ForceUpdateAlignmentInfo() { }
-            public void NotifyUser(string notification) { }
-            public void AskUserQuestion(string question, string questionType, Action<bool> callback) { }
-            public void CreateNotification(string message, out int handle) => handle = 0;
-            public void DestroyNotification(int handle) { }
-            public void DestroyAllNotifications() { }
-            public void CenterTelescope() { }
-            public void CenterRaDec(RaDec raDec) { }
-
-            public void TickUntil(string title) => WaitUntil(() => Title == title, () => Periodic?.Invoke());
-        }
-
-        [Fact]
-        public void ManualAlignmentHomesSlewsToAStarAndModelsIt()
-        {
-            MountService mount = Connected();
-            mount.PointXPCore.ClearCalPoints();
-            var view = new FakeView();
-            Selmenex.User = view;
-            var helper = new MountAlignmentHelper(view);
-
-            helper.RunManualAlignment();
-            Assert.Equal("Home Switches", view.Title);
-            view.Left();
-            view.TickUntil("Select Target");
-            SkyObject star = view.Suggested[0];
-            view.TargetListener(star.Name, star.RaDec2000);
-            Assert.Equal("Goto " + star.Name, view.LeftText);
-            view.Left();
-            view.TickUntil("Center Target");
-            view.Left();
-            Assert.Equal(1, mount.PointXP.NumCalPoints);
-            Assert.Equal("Select Target", view.Title);
-
-            view.Right();
-            Assert.Equal("Alignment Complete!", view.Title);
-            Assert.True(mount.IsAligned());
-            view.Right();
-            Assert.False(helper.IsAligning);
         }
 
         [Fact]

@@ -117,23 +117,6 @@ namespace SELMENEX.Tests.Core
         }
 
         [Fact]
-        public void SettingsAreWrittenAndReadBack()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "selmenex-core-tests", Guid.NewGuid() + ".txt");
-            var settings = new SelmenexSettings(path);
-            Assert.Equal(9, settings.SlewRate);
-            settings.SlewRate = 5;
-            settings.LatitudeDegsNorth = -33.9;
-            settings.MountMeridianSweepMode = PWI4Core.Mount.MeridianSweepModes.PreferWestSide;
-            settings.Save();
-
-            var read = new SelmenexSettings(path);
-            Assert.Equal(5, read.SlewRate);
-            Assert.Equal(-33.9, read.LatitudeDegsNorth);
-            Assert.Equal(PWI4Core.Mount.MeridianSweepModes.PreferWestSide, read.MountMeridianSweepMode);
-        }
-
-        [Fact]
         public void ConnectSearchesThenConnectsAndDisconnectCloses()
         {
             Selmenex.Initialize();

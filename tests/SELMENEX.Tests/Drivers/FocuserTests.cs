@@ -76,7 +76,7 @@ namespace SELMENEX.Tests.Drivers
             using (StandIn.Start())
             {
                 var focuser = new Focuser();
-                Assert.StartsWith("stand-in ", focuser.DriverVersion);
+                Assert.Equal(new System.Net.WebClient().DownloadString("http://localhost:5555/SELMENEX/version"), focuser.DriverVersion);
                 Assert.Equal("ASCOM Focuser Driver for SELMENEX version " + focuser.DriverVersion, focuser.DriverInfo);
             }
         }

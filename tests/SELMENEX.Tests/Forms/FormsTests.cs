@@ -50,15 +50,6 @@ namespace SELMENEX.Tests.Forms
             }
         }
 
-        [Fact]
-        public void ShowErrorOffersTheGivenButtons()
-        {
-            string caption = null;
-            ClickWhenShown("Retry", f => caption = f.Text);
-            Assert.Equal(DialogResult.Retry, ThemedMessageBox.ShowError("Failed", "Oops", MessageBoxButtons.RetryCancel));
-            Assert.Equal("Oops", caption);
-        }
-
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

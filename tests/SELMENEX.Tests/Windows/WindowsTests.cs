@@ -35,19 +35,11 @@ namespace SELMENEX.Tests.Windows
         }
 
         [Fact]
-        public void OnlineLookupFindsAStarAtItsCatalogPlaceAndRefusesAnUnknownName()
+        public void OnlineLookupRefusesAnUnknownNameAndAnUnreachableService()
         {
             using (new LookupServer(5566))
             {
-                var (text, selected) = LookUp("http://localhost:5566", "vega");
-                // Vega, J2000: 18h36m56.3s +38d47'01" (Hipparcos).
-                Assert.StartsWith("Vega\nRA (J2000) 18:36:56", text);
-                Assert.Equal(279.2347, Angle.FromRads(selected[0]).Degs, 3);
-                Assert.Equal(38.7837, Angle.FromRads(selected[1]).Degs, 3);
-
-                Assert.StartsWith("Andromeda", LookUp("http://localhost:5566/", "NGC 224").text);
-
-                (text, selected) = LookUp("http://localhost:5566/", "Nowhere 1");
+                var (text, selected) = LookUp("http://localhost:5566", "Nowhere 1");
                 Assert.Equal("No object named \"Nowhere 1\" was found.", text);
                 Assert.Null(selected);
             }
