@@ -4,6 +4,7 @@ using System.IO;
 using MountDevice;
 using PWLib.UserControls;
 using PWLib.Astro;
+using static PWLib.Astro.Coordinates;
 using PWLib.Hardware.Celestron;
 using PXPLibWF;
 using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
@@ -460,8 +461,6 @@ namespace PWI4Core.Services.Mount
 
         internal static string LastAlignPath => Path.Combine(SELMENEX.DataDirectory, "LastAlignment.pxp");
 
-        internal static double WrapPi(double rads) => rads - 2 * Math.PI * Math.Floor((rads + Math.PI) / (2 * Math.PI));
-
         /// <summary>The encoder positions now, or null when not connected.</summary>
         internal double[] CurrentAxes() => _device == null ? null : _Axes();
 
@@ -529,7 +528,7 @@ namespace PWI4Core.Services.Mount
                 double[] axes = _Axes();
                 bool moving = _device.IsSlewing(0) || _device.IsSlewing(1);
                 if (_slew == Slew.Slewing && !moving)
-                    _Arrive(axes, jd);
+                    _Arrive(axes);
                 else if (_task == MountTask.Parking && !moving)
                     _Park();
                 else if (_task == MountTask.FindHome && !moving)
@@ -642,7 +641,7 @@ namespace PWI4Core.Services.Mount
         }
 
         /// <summary>A goto's axes have stopped: done when on the target, else a short slew to where it has moved.</summary>
-        private void _Arrive(double[] axes, double jd)
+        private void _Arrive(double[] axes)
         {
             double[] goal = _GotoAxes(_target, out string refusal);
             if (goal == null)
