@@ -139,13 +139,18 @@ namespace PXPLibWF
             Fit();
         }
 
-        /// <summary>Gauss-Newton least squares of the terms to the included points.</summary>
+        /// <summary>
+        /// Least squares of the terms to the included points by damped (Levenberg) Gauss-Newton steps from zero: a
+        /// step that does not lower the sum of squared residuals is not taken but tried again more damped, so
+        /// shorter, and the fit ends where none does.
+        /// </summary>
         private void Fit()
         {
             List<CalPoint> used = _points.Where(p => p.Include).ToList();
             AltAz[] skies = used.Select(p => p.Sky).ToArray();
             int n = used.Count == 0 ? 0 : used.Count < 3 ? 2 : 4;
             double[] terms = new double[4];
+            double damping = 1e-6;
             for (int iteration = 0; iteration < 10 && n > 0; iteration++)
             {
                 double[] r = Residuals(used, skies, terms);
@@ -164,24 +169,36 @@ namespace PXPLibWF
                         system[i, j] = jacobian[i].Zip(jacobian[j], (a, b) => a * b).Sum();
                     system[i, n] = -jacobian[i].Zip(r, (a, b) => a * b).Sum();
                 }
-                double[] step = Solve(system, n);
-                for (int k = 0; k < n; k++)
-                    terms[k] += step[k];
-                if (step.All(s => Math.Abs(s) < 1e-12))
+                double before = r.Sum(v => v * v), after;
+                double[] tried;
+                do
+                {
+                    var damped = (double[,])system.Clone();
+                    for (int k = 0; k < n; k++)
+                        damped[k, k] += damping;
+                    double[] step = Solve(damped, n);
+                    tried = terms.Select((t, k) => k < n ? t + step[k] : t).ToArray();
+                    damping *= 10;
+                }
+                while ((after = Residuals(used, skies, tried).Sum(v => v * v)) >= before && damping < 1e12);
+                if (after >= before)
                     break;
+                terms = tried;
+                // The next step starts at a tenth of the damping that worked.
+                damping /= 100;
             }
             _terms = terms;
             RmsErrorRads = used.Count == 0 ? 0 : Math.Sqrt(Residuals(used, skies, terms).Sum(v => v * v) / used.Count);
         }
 
-        /// <summary>Per point: the fitted encoder positions less the recorded ones, axis 0 scaled to an angle on the sky.</summary>
+        /// <summary>Per point, on the pier side it was recorded on: the fitted encoder positions less the recorded ones, axis 0 scaled to an angle on the sky.</summary>
         private double[] Residuals(List<CalPoint> used, AltAz[] skies, double[] terms)
         {
             var r = new double[2 * used.Count];
             for (int i = 0; i < used.Count; i++)
             {
                 CalPoint p = used[i];
-                bool flipped = _equatorial && MountType == MountTypes.Gem && Math.Cos(p.Axis1Rads - terms[1]) < 0;
+                bool flipped = _equatorial && MountType == MountTypes.Gem && Math.Cos(p.Axis1Rads) < 0;
                 double[] a = ToAxes(skies[i], p.Site.Latitude.Rads, flipped, terms);
                 r[2 * i] = WrapPi(a[0] - p.Axis0Rads) * Math.Abs(Math.Cos(p.Axis1Rads));
                 r[2 * i + 1] = WrapPi(a[1] - p.Axis1Rads);

@@ -218,6 +218,23 @@ namespace SELMENEX.Tests.Core
         }
 
         [Fact]
+        public void ReferencesAtHomeThenAStarWhereTheModelPointsKeepASmallFit()
+        {
+            MountService mount = Connected();
+            // Solves at home minutes apart: the axes stand still at (90, 90) degrees, so the camera sees one spot near the pole.
+            double jd = AstroTime.JulianDay();
+            AltAz home = Capture().ToAltAz(Site, jd);
+            var model = mount.PointXPCore;
+            for (int i = 0; i < 3; i++)
+                model.AddCalPoint(new PXPLibWF.CalPoint { JulianDay = jd + i * 4 / 1440.0, Axis0Rads = Math.PI / 2, Axis1Rads = Math.PI / 2, Site = Site, RaDec2000 = home.ToRaDec(Site, jd + i * 4 / 1440.0) });
+            RaDec star = Sky(60, 250);
+            double[] axes = model.ToAxes(star.ToAltAz(Site, jd), Site.Latitude.Rads, model.IsFlipped(Math.PI / 2));
+            model.AddCalPoint(new PXPLibWF.CalPoint { JulianDay = jd, Axis0Rads = axes[0], Axis1Rads = axes[1], Site = Site, RaDec2000 = star });
+            Assert.True(model.RmsErrorRads * 180 / Math.PI * 3600 < 1, "RMS " + model.RmsErrorRads * 180 / Math.PI * 3600 + "\"");
+            Assert.True(Math.Max(Math.Abs(model.Index0Rads), Math.Abs(model.Index1Rads)) * 180 / Math.PI < 1);
+        }
+
+        [Fact]
         public void SuggestedTargetsAreBrightStarsUpNowSpreadOverTheQuarters()
         {
             Selmenex.Initialize();
