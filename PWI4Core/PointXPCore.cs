@@ -201,7 +201,7 @@ namespace PXPLibWF
                 CalPoint p = used[i];
                 bool flipped = _equatorial && MountType == MountTypes.Gem && Math.Cos(p.Axis1Rads) < 0;
                 double[] a = ToAxes(skies[i], p.Site.Latitude.Rads, flipped, terms);
-                r[2 * i] = WrapPi(a[0] - p.Axis0Rads) * Math.Abs(Math.Cos(p.Axis1Rads));
+                r[2 * i] = WrapPi(a[0] - p.Axis0Rads) * Math.Abs(Math.Cos(a[1] - terms[1]));
                 r[2 * i + 1] = WrapPi(a[1] - p.Axis1Rads);
             }
             return r;

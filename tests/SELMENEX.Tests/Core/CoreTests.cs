@@ -215,6 +215,12 @@ namespace SELMENEX.Tests.Core
             model.AddCalPoint(new PXPLibWF.CalPoint { JulianDay = jd, Axis0Rads = axes[0], Axis1Rads = axes[1], Site = Site, RaDec2000 = star });
             Assert.True(model.RmsErrorRads * 180 / Math.PI * 3600 < 1, "RMS " + model.RmsErrorRads * 180 / Math.PI * 3600 + "\"");
             Assert.True(Math.Max(Math.Abs(model.Index0Rads), Math.Abs(model.Index1Rads)) * 180 / Math.PI < 1);
+            // Each point as the pointing-model window measures it: where the model puts its axes, against the star.
+            foreach (PXPLibWF.CalPoint p in model.CalPoints)
+            {
+                AltAz fitted = model.ToSky(p.Axis0Rads, p.Axis1Rads, Site.Latitude.Rads);
+                Assert.True(Angle.SphericalDistance(p.Sky.Az, p.Sky.Alt, fitted.Az, fitted.Alt).Degs * 3600 < 1);
+            }
         }
 
         [Fact]
