@@ -343,7 +343,7 @@ namespace PWI4Core.Services.Mount
                 _motorsOffset = true;
                 if (PointXPCore.CalPoints.Count == 0)
                     LoadLastAlign();
-                _aligned = PointXPCore.CalPoints.Count > 0;
+                _aligned = WasAligned();
                 _task = MountTask.Idle;
                 _settings.MountWasParked = false;
                 _settings.Save();

@@ -228,6 +228,37 @@ namespace SELMENEX.Tests.MainWindow
         }
 
         [Fact]
+        public void AfterTheParkPanelsDisconnectTheMountUnparksAlignedAndAlignsAgain()
+        {
+            DorrovanPWIMainForm form = FindTargetsTests.AlignedWindow();
+            void ParkDisconnectAndReconnect(string answer)
+            {
+                Click(form, "labelAlignment", "Save Alignment and Park Mount");
+                Press(form, Left, "Here");
+                Press(form, Left, "Disconnect");
+                CoreRig.WaitUntil(() => !Field<bool>(form, "wasConnected"));
+                WhenFormOpens<PWLibForms.Forms.ThemedMessageBox>(box => Press(box, answer));
+                Click(form, "labelConnect", "Mount USB");
+                CoreRig.WaitUntil(() => Field<bool>(form, "wasConnected") && Selmenex.Mount.MountTask != MountTask.Parked && Selmenex.Gps.HasLock);
+            }
+            try
+            {
+                ParkDisconnectAndReconnect("Un-Park");
+                Assert.True(Selmenex.Mount.IsAligned());
+                ParkDisconnectAndReconnect("No, Delete Parked Alignment");
+                AlignOption(form, "Quick Align");
+                Press(form, Right, "Skip");
+                Step(form, "Alignment Complete!");
+                Press(form, Right, "Exit");
+            }
+            finally
+            {
+                Selmenex.Mount.CancelPark();
+                FindTargetsTests.Close(form);
+            }
+        }
+
+        [Fact]
         public void ViewPointingModelShowsTheModelWithHelpAndWithoutOpen()
         {
             DorrovanPWIMainForm form = FindTargetsTests.AlignedWindow();
