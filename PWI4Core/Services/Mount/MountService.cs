@@ -664,7 +664,10 @@ namespace PWI4Core.Services.Mount
             }
         }
 
-        /// <summary>Homing: once near home, each axis runs toward its switch and takes the home position where it changes.</summary>
+        /// <summary>
+        /// Homing: once near home, each axis runs toward its switch at the slew rate (rate 9) until the switch
+        /// changes, then back over it at the search rate and takes the home position where it changes again.
+        /// </summary>
         private void _SearchHome()
         {
             for (int axis = 0; axis < 2; axis++)
@@ -672,10 +675,16 @@ namespace PWI4Core.Services.Mount
                 bool closed = _device.HomeSwitch(axis);
                 if (_homeSearch[axis] == 0)
                 {
+                    CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
+                    _homeSearch[axis] = closed ? -3 : 3;
+                    _device.SetRate(axis, Math.Sign(_homeSearch[axis]) * (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180);
+                }
+                else if (Math.Abs(_homeSearch[axis]) == 3 && closed != (_homeSearch[axis] < 0))
+                {
                     _homeSearch[axis] = closed ? -1 : 1;
                     _device.SetRate(axis, _homeSearch[axis] * HomeSearchRadsPerSec);
                 }
-                else if (_homeSearch[axis] != 2 && closed != (_homeSearch[axis] < 0))
+                else if (Math.Abs(_homeSearch[axis]) == 1 && closed != (_homeSearch[axis] < 0))
                 {
                     _homeSearch[axis] = 2;
                     _device.SetRate(axis, 0);

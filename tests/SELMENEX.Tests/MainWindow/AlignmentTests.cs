@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -254,6 +255,27 @@ namespace SELMENEX.Tests.MainWindow
             finally
             {
                 Selmenex.Mount.CancelPark();
+                FindTargetsTests.Close(form);
+            }
+        }
+
+        [Fact]
+        public void HomeSwitchesFromFarAwayAreFoundInAboutTheTimeOfAGoto()
+        {
+            DorrovanPWIMainForm form = Connected();
+            try
+            {
+                // From home to 55° altitude, 12° azimuth the axes turn about 24° and 17°: some 6 s back at the
+                // slew rate (4°/s), where the search rate (0.5°/s) alone takes most of a minute.
+                Selmenex.Mount.GotoAltAz(55 * Math.PI / 180, 12 * Math.PI / 180);
+                CoreRig.WaitUntil(() => Selmenex.Mount.IsLastSlewComplete);
+                AlignOption(form, "Quick Align");
+                Press(form, Left, "Ready");
+                CoreRig.WaitUntil(() => Field<Label>(form, "labelAlignTitle").Text == "Alignment Complete!", 12000);
+                Press(form, Right, "Exit");
+            }
+            finally
+            {
                 FindTargetsTests.Close(form);
             }
         }
