@@ -702,9 +702,9 @@ namespace SYNORO {
                     _alignView.SetTitle("Mount parked");
                     _alignView.SetView("The mount is now parked");
                     _alignView.SetLeftButton("Disconnect", () => {
-                        SELMENEX.Settings.Save();
                         DeleteAlignment();
                         SELMENEX.Connection.Disconnect();
+                        this.IsAligning = false;
                     });
                     _alignView.SetRightButton("Cancel", () => _ParkCancel());
                 }

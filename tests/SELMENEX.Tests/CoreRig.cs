@@ -50,14 +50,13 @@ namespace SELMENEX.Tests
         }
 
         /// <summary>Waits for the condition, letting the windows run meanwhile.</summary>
-        public static void WaitUntil(Func<bool> condition, int timeoutMsec = 30000, Action eachTurn = null)
+        public static void WaitUntil(Func<bool> condition, int timeoutMsec = 30000)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
                 if (watch.ElapsedMilliseconds > timeoutMsec)
                     throw new TimeoutException("condition not met in " + timeoutMsec + " ms");
-                eachTurn?.Invoke();
                 Application.DoEvents();
                 Thread.Sleep(50);
             }

@@ -159,9 +159,8 @@ namespace PWI4Core.Services.Mount
             {
                 if (_device == null || _task == MountTask.Parked)
                     return;
-                CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
                 rate = Math.Max(0, Math.Min(9, rate));
-                double radsPerSec = rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec : (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
+                double radsPerSec = rate < 9 ? _jogSidereal[rate] * SiderealRadsPerSec : _Rate9RadsPerSec();
                 if ((direction & (DirectionButton.Left | DirectionButton.Right)) != 0)
                     _manual[0] = direction.HasFlag(DirectionButton.Right) ? radsPerSec : -radsPerSec;
                 if ((direction & (DirectionButton.Up | DirectionButton.Down)) != 0)
@@ -170,6 +169,13 @@ namespace PWI4Core.Services.Mount
                 _task = _manual[0] != 0 || _manual[1] != 0 ? MountTask.ManualSlew : _tracking ? MountTask.Tracking : MountTask.Idle;
                 _Drive(_Axes());
             }
+        }
+
+        /// <summary>Hand-paddle rate 9: the mount's custom rate 9 when enabled, else 4°/s.</summary>
+        private double _Rate9RadsPerSec()
+        {
+            CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
+            return (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180;
         }
 
         /// <summary>Tracks the position the mount points at now.</summary>
@@ -674,9 +680,8 @@ namespace PWI4Core.Services.Mount
                 bool closed = _device.HomeSwitch(axis);
                 if (_homeSearch[axis] == 0)
                 {
-                    CelestronMountConfiguration config = CelestronMountConfiguration.Read(_device.Parameters);
                     _homeSearch[axis] = closed ? -3 : 3;
-                    _device.SetRate(axis, Math.Sign(_homeSearch[axis]) * (config.CustomRate9Enabled ? config.CustomRate9 : 4.0) * Math.PI / 180);
+                    _device.SetRate(axis, Math.Sign(_homeSearch[axis]) * _Rate9RadsPerSec());
                 }
                 else if (Math.Abs(_homeSearch[axis]) == 3 && closed != (_homeSearch[axis] < 0))
                 {
