@@ -156,13 +156,22 @@ namespace ASCOM.SELMENEX
 
                 if (value)
                 {
-                    // isConnected is set before the request so that, if SubmitRequest throws, the
-                    // flag stays true even though no reply was read; only a reply without "true"
+                    // isConnected is set before the request; if SubmitRequest throws, it is cleared
+                    // again before the exception reaches the caller, and a reply without "true"
                     // clears it and raises DriverException.
                     isConnected = true;
-                    // This may return a reply cached within the last 250 ms rather than asking the
-                    // server again.
-                    string response = selmenex.SubmitRequest("/focuser/isconnected").ToLower();
+                    string response;
+                    try
+                    {
+                        // This may return a reply cached within the last 250 ms rather than asking
+                        // the server again.
+                        response = selmenex.SubmitRequest("/focuser/isconnected").ToLower();
+                    }
+                    catch
+                    {
+                        isConnected = false;
+                        throw;
+                    }
                     isConnected = response.Contains("true");
                     if (isConnected)
                         LogMessage("Connection to focuser successful");
@@ -305,10 +314,10 @@ namespace ASCOM.SELMENEX
             // uint.Parse throws on a negative, empty or non-numeric reply, and that exception
             // reaches the caller of MaxStep or MaxIncrement.
             focuserSteps = uint.Parse(selmenex.SubmitRequest("/focuser/maxstep"));
-            // Any reported maximum of 16777216 (1 << 24) or more is replaced by 0; for example a
-            // reply of "20000000" gives MaxStep 0, while "60000" is kept.
+            // Any reported maximum of 16777216 (1 << 24) or more is capped at 16777215; for
+            // example a reply of "20000000" gives MaxStep 16777215, while "60000" is kept.
             if (focuserSteps >= 1<<24)
-                focuserSteps = 0;
+                focuserSteps = (1<<24) - 1;
         }
 
         /// <summary>

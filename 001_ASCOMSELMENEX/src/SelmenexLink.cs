@@ -45,19 +45,22 @@ namespace ASCOM.SELMENEX
         /// </summary>
         public string SubmitRequest(string url)
         {
-            if (cachedValues.TryGetValue(url, out var cachedPair))
+            // Every read and write of the cache holds the dictionary's own lock, so a cache read
+            // does not wait behind a request that SendCommand makes under _commandLock.
+            lock (cachedValues)
             {
-                // A cached reply is served only while its expiry time, stored as fetch time plus
-                // 250 ms, is still in the future.
-                if (cachedPair.Item1.Subtract(DateTime.Now).TotalMilliseconds > 0)
+                if (cachedValues.TryGetValue(url, out var cachedPair))
                 {
-                    string cachedValue = cachedPair.Item2;
-                    log.Debug($"returning cached value for request: {url} :  {cachedValue}");
-                    return cachedValue;
+                    // A cached reply is served only while its expiry time, stored as fetch time
+                    // plus 250 ms, is still in the future.
+                    if (cachedPair.Item1.Subtract(DateTime.Now).TotalMilliseconds > 0)
+                    {
+                        string cachedValue = cachedPair.Item2;
+                        log.Debug($"returning cached value for request: {url} :  {cachedValue}");
+                        return cachedValue;
+                    }
                 }
             }
-            // Cache reads happen outside _commandLock while SendCommand writes under it, so the
-            // dictionary is shared across threads without full locking.
             return SendCommand(url);
         }
 
@@ -80,8 +83,11 @@ namespace ASCOM.SELMENEX
                     Tuple<DateTime, string> cachedPair = new Tuple<DateTime, string>(DateTime.Now.Add(CACHE_TIMEOUT), json);
                     // Remove before Add replaces an existing entry, because Add throws on a
                     // duplicate key.
-                    cachedValues.Remove(urlPath);
-                    cachedValues.Add(urlPath, cachedPair);
+                    lock (cachedValues)
+                    {
+                        cachedValues.Remove(urlPath);
+                        cachedValues.Add(urlPath, cachedPair);
+                    }
                 }
                 catch (Exception E)
                 {
@@ -103,9 +109,12 @@ namespace ASCOM.SELMENEX
         public void ExpireCachedValue(string url)
         {
             // Removing a key that is not cached is harmless and logs nothing.
-            if (cachedValues.Remove(url))
+            lock (cachedValues)
             {
-                log.Debug("removed cached value for : " + url);
+                if (cachedValues.Remove(url))
+                {
+                    log.Debug("removed cached value for : " + url);
+                }
             }
         }
     }

@@ -117,20 +117,23 @@ namespace ASCOM.SELMENEX
 
         public void Stop()
         {
+            Thread thread;
             lock (_threadLock)
             {
                 if (_thread == null) return;
+                thread = _thread;
                 _log.Info("interrupting " + _thread.Name);
                 // Interrupt only takes effect when the thread blocks or waits, e.g. in the 50 ms
                 // wait in ThreadLoop.
                 _thread.Interrupt();
             }
-            // Gives the loop one refresh period to notice the interrupt and run its exit path
-            // before the reference is dropped.
-            Thread.Sleep(REFRESH_PERIOD_MS);
+            // Gives the loop up to one request timeout and one refresh period to notice the
+            // interrupt and run its exit path before the reference is dropped.
+            thread.Join(_severTimeoutMsec + REFRESH_PERIOD_MS);
             lock (_threadLock) // force lock in case thread is hung.  This is a harsh blow to the background thread.
             {
-                _thread = null;
+                if (_thread == thread)
+                    _thread = null;
             }
         }
 
@@ -217,10 +220,12 @@ namespace ASCOM.SELMENEX
                 _latestStatus.IsConnected = false;
             }
 
-            // Lock out the thread so it can't start up again while we are exiting.
+            // Lock out the thread so it can't start up again while we are exiting; a thread that
+            // Start has already put in its place is left alone.
             lock (_threadLock)
             {
-                _thread = null;
+                if (_thread == Thread.CurrentThread)
+                    _thread = null;
             }
 
             _serverRequestProcessed.Set(); // Let Threadloop go if its waiting so that it can process the Thread interruption exception.
@@ -281,6 +286,11 @@ namespace ASCOM.SELMENEX
                 }
 
 
+            }
+            catch (ThreadInterruptedException)
+            {
+                // Stop's interrupt ends the status loop rather than counting as a failed update.
+                throw;
             }
             catch (Exception e) // Something went wrong. Probably a communication error.
             {
@@ -350,6 +360,12 @@ namespace ASCOM.SELMENEX
                 try
                 {
                     response = WebUtils.HttpGetString(url, _severTimeoutMsec);
+                }
+                catch (Exception e) when (e is ThreadInterruptedException || e.InnerException is ThreadInterruptedException)
+                {
+                    // Stop's interrupt, which the web request wraps, is passed on as an interrupt
+                    // so that the status loop ends.
+                    throw new ThreadInterruptedException(e.Message, e);
                 }
                 catch (Exception e)
                 {

@@ -184,12 +184,12 @@ namespace ASCOM.SELMENEX
                             try
                             {
                                 arguements = actionParameters.Split(':');
-                                // A wrong argument count is only logged and not rejected. With
-                                // fewer than two parts, arguements[1] further down throws an
-                                // IndexOutOfRangeException.
+                                // A wrong argument count is logged and reported as a parse
+                                // failure.
                                 if (arguements.Length != 2)
                                 {
                                     _log.Info("Telescope:AddAlignmentReference did not find the correct number of arguments.");
+                                    return "1";
                                 }
                             }
                             catch (Exception)
@@ -956,8 +956,8 @@ namespace ASCOM.SELMENEX
                 return LogCall(
                     delegate ()
                     {
-                        // The getter asks SELMENEX each time, but CheckPark uses the local _atPark
-                        // flag. The two can disagree after an external park or unpark.
+                        // The getter asks SELMENEX each time, as CheckPark does, so an external
+                        // park or unpark counts; Park's early return uses the local _atPark flag.
                         return SubmitRequest("/mount/is_park_complete").Contains("true");
                     }
                 );
@@ -1578,11 +1578,11 @@ namespace ASCOM.SELMENEX
         }
 
         /// <summary>
-        /// This uses the cached _atPark flag, which only Park and Unpark on this instance set.
+        /// This asks SELMENEX through AtPark, so a park or unpark made elsewhere counts too.
         /// </summary>
         private void CheckPark(string action)
         {
-            if (_atPark)
+            if (AtPark)
             {
                 string msg = "Attempt to " + action + " mount when parked.";
                 _log.Info(msg);

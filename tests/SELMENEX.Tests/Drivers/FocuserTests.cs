@@ -1,5 +1,6 @@
 extern alias focuser;
 
+using System;
 using System.Threading;
 using ASCOM;
 using Xunit;
@@ -57,7 +58,7 @@ namespace SELMENEX.Tests.Drivers
         }
 
         [Fact]
-        public void MaxStepComesFromTheServerAndTooLargeAMaximumReadsAsZero()
+        public void MaxStepComesFromTheServerAndTooLargeAMaximumIsCapped()
         {
             using (var server = StandIn.Start())
             {
@@ -66,7 +67,7 @@ namespace SELMENEX.Tests.Drivers
                 server.Focuser.MaxStep = (1 << 24) - 1;
                 Assert.Equal((1 << 24) - 1, new Focuser().MaxStep);
                 server.Focuser.MaxStep = 1 << 24;
-                Assert.Equal(0, new Focuser().MaxStep);
+                Assert.Equal((1 << 24) - 1, new Focuser().MaxStep);
             }
         }
 
@@ -87,6 +88,8 @@ namespace SELMENEX.Tests.Drivers
             var focuser = new Focuser();
             Assert.False(focuser.Connected);
             Assert.Throws<DriverAccessCOMException>(() => focuser.Connected = true);
+            Assert.False(focuser.Connected);
+            Assert.Throws<NotConnectedException>(() => focuser.IsMoving);
             Assert.Throws<DriverAccessCOMException>(() => focuser.Position);
         }
 
@@ -109,6 +112,45 @@ namespace SELMENEX.Tests.Drivers
                 Assert.NotEqual(sent, link.SubmitRequest(position));
                 Thread.Sleep(2000);
                 Assert.Equal("60000", link.SubmitRequest(position));
+            }
+        }
+
+        [Fact]
+        public void LinkServesThreadsThatPollSendAndExpireAtOnce()
+        {
+            using (var server = StandIn.Start())
+            {
+                var link = new SelmenexLink(new AscomLogger("Test"));
+                Exception failure = null;
+                DateTime end = DateTime.Now.AddSeconds(2);
+                var threads = new Thread[4];
+                for (int i = 0; i < threads.Length; i++)
+                {
+                    int job = i;
+                    threads[i] = new Thread(() =>
+                    {
+                        try
+                        {
+                            while (DateTime.Now < end)
+                            {
+                                if (job == 0)
+                                    link.SendCommand("/focuser/ismoving");
+                                else if (job == 1)
+                                    link.ExpireCachedValue("/focuser/position");
+                                else
+                                    link.SubmitRequest(job == 2 ? "/focuser/position" : "/focuser/ismoving");
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            failure = e;
+                        }
+                    });
+                    threads[i].Start();
+                }
+                foreach (Thread thread in threads)
+                    Assert.True(thread.Join(10000));
+                Assert.Null(failure);
             }
         }
     }

@@ -257,6 +257,52 @@ namespace SELMENEX.Tests.Drivers
         }
 
         [Fact]
+        public void StopEndsTheStatusThreadWaitingBehindARequestAndStartPollsAgain()
+        {
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://localhost:5555/");
+                listener.Start();
+                int statusRequests = 0;
+                AsyncCallback answer = null;
+                answer = result =>
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.EndGetContext(result);
+                        listener.BeginGetContext(answer, null);
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    if (context.Request.Url.AbsolutePath == "/status")
+                        Interlocked.Increment(ref statusRequests);
+                    else
+                        Thread.Sleep(1000);
+                    context.Response.Close();
+                };
+                listener.BeginGetContext(answer, null);
+                var thread = new AscomTelescopeThread(new AscomLogger("Test"));
+                for (int round = 0; round < 2; round++)
+                {
+                    int beforeStart = statusRequests;
+                    Assert.True(thread.Start());
+                    var command = new Thread(() => thread.SubmitRequest("/mount/slow_command"));
+                    command.Start();
+                    Thread.Sleep(400);
+                    thread.Stop();
+                    command.Join();
+                    Assert.True(statusRequests > beforeStart);
+                    int afterStop = statusRequests;
+                    Thread.Sleep(1000);
+                    Assert.Equal(afterStop, statusRequests);
+                }
+            }
+        }
+
+        [Fact]
         public void RateCollectionsAreOneBased()
         {
             var axisRates = new AxisRates(TelescopeAxes.axisPrimary, 3.0);
