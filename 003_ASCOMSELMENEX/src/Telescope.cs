@@ -294,17 +294,25 @@ namespace ASCOM.SELMENEX
                     delegate ()
                     {
                         // _connected is set before the connection attempt, so IsMountConnected
-                        // will query status and try to reconnect. On failure _connected stays true
-                        // even though a DriverException is thrown.
+                        // will query status and try to reconnect. On failure it is cleared again
+                        // before the exception reaches the caller.
                         _connected = value;
                         if (value)
                         {
-                            _TryToConnect();
-                            if (!IsMountConnected)
+                            try
                             {
-                                string msg = "Unable to connect to SELMENEX. Check that the application is running, the mount is connected, and that the mount model has at least one alignment reference" + _teleThread.LastException;
-                                _log.Info(msg);
-                                throw new DriverException(msg);
+                                _TryToConnect();
+                                if (!IsMountConnected)
+                                {
+                                    string msg = "Unable to connect to SELMENEX. Check that the application is running, the mount is connected, and that the mount model has at least one alignment reference" + _teleThread.LastException;
+                                    _log.Info(msg);
+                                    throw new DriverException(msg);
+                                }
+                            }
+                            catch
+                            {
+                                _connected = false;
+                                throw;
                             }
                         }
                         else

@@ -230,6 +230,7 @@ namespace SELMENEX.Tests.Drivers
         {
             var telescope = new Telescope();
             Assert.ThrowsAny<DriverException>(() => telescope.Connected = true);
+            Assert.Throws<NotConnectedException>(() => telescope.Altitude);
             telescope.Dispose();
         }
 
