@@ -28,6 +28,15 @@ namespace SYNORO.Forms
 			WinFormsThemer.ApplyTheme(this);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using PWI4Core.Services;
 using PWLib.Astro;
+using SYNORO.Controls;
 using SYNORO.Forms;
 using Xunit;
 using Selmenex = PWI4Core.SELMENEX;
@@ -43,6 +44,13 @@ namespace SELMENEX.Tests.MainWindow
                 MainWindowRig.All(panel).OfType<NumericUpDown>().Single().Value = stopped + 500;
                 MainWindowRig.Press(panel, "Move To:");
                 CoreRig.WaitUntil(() => Selmenex.Focuser.Position == stopped + 500);
+                // Once closed, the panel no longer writes its rate into the settings.
+                MainWindowRig.All(panel).OfType<LabeledSlider>().Single().Value = 2;
+                panel.Close();
+                Selmenex.Settings.FocuserSlewRate = 1;
+                Thread.Sleep(300);
+                Application.DoEvents();
+                Assert.Equal(1, Selmenex.Settings.FocuserSlewRate);
 
                 MainWindowRig.Click(form, "labelFocuser", "Calibration");
                 var calibration = MainWindowRig.Field<FocuserCalibrationForm>(form, "_focuserCalibrationForm");
@@ -50,6 +58,11 @@ namespace SELMENEX.Tests.MainWindow
                 CoreRig.WaitUntil(() => Selmenex.Focuser.IsCalibrating);
                 MainWindowRig.Press(calibration, "Force Stop");
                 Assert.False(Selmenex.Focuser.IsCalibrating);
+                // Closing the calibration window stops its timer.
+                calibration.Close();
+                var timer = (System.Windows.Forms.Timer)typeof(FocuserCalibrationForm)
+                    .GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(calibration);
+                Assert.False(timer.Enabled);
             }
             finally
             {
