@@ -172,8 +172,10 @@ namespace SYNORO.Forms
 
                 PecEnabled = checkBoxPecEnable.Checked,
 
-                AutoGuiderRateRa = labeledSliderAgRateRa.Value * 256 / 100,
-                AutoGuiderRateDec = labeledSliderAgRateDec.Value * 256 / 100,
+                // Rounded up, so that the percentage shown on the next opening (rounded down from
+                // the stored rate) is the one accepted here.
+                AutoGuiderRateRa = (labeledSliderAgRateRa.Value * 256 + 99) / 100,
+                AutoGuiderRateDec = (labeledSliderAgRateDec.Value * 256 + 99) / 100,
 
                 BacklashRa = labeledSliderRaBL.Value,
                 BacklashDec = labeledSliderDecBL.Value,

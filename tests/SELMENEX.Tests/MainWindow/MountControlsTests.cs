@@ -70,8 +70,14 @@ namespace SELMENEX.Tests.MainWindow
                 Of<LabeledSlider>(config, "labeledSliderRaBL").Value = 37;
                 Of<CheckBox>(config, "checkBoxAltitudeSlewLimits").Checked = true;
                 Of<NumericUpDown>(config, "numericUpDownLowerSlewLimit").Value = 12;
+                Of<LabeledSlider>(config, "labeledSliderAgRateRa").Value = 49;
                 Of<Button>(config, "buttonAccept").PerformClick();
                 Assert.Equal(37, Selmenex.Mount.Config.BacklashRa);
+                // Accepting again without touching the guide rate keeps it.
+                int guideRate = Selmenex.Mount.Config.AutoGuiderRateRa;
+                MainWindowRig.Click(form, "labelMountControls", "Configure Mount");
+                Of<Button>(MainWindowRig.Field<MountConfigurationForm>(form, "_mountConfigForm"), "buttonAccept").PerformClick();
+                Assert.Equal(guideRate, Selmenex.Mount.Config.AutoGuiderRateRa);
                 MainWindowRig.Click(form, "labelConnect", "Disconnect");
                 string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DorrovanPWI", "Settings.txt");
                 Assert.Equal(12, new SelmenexSettings(file).SlewLimitAltitudeLowDegs);
