@@ -16,10 +16,16 @@ namespace SYNORO.Forms
     public class MountConfigurationForm : Form
     {
         /// <summary>
-        /// This is set only by the two cordwrap buttons and read only on Accept. It starts false
-        /// for each form instance, and Reset does not change it.
+        /// This is loaded from the mount's configuration when the display is filled, set by the
+        /// two cordwrap buttons and read only on Accept.
         /// </summary>
         bool enableCordwrap = false;
+
+        /// <summary>
+        /// The stored cordwrap position, loaded with enableCordwrap. "Enable Cordwrap Here" clears
+        /// it, so that Accept sets the position from where the mount is now.
+        /// </summary>
+        int? cordwrapPositionDeg;
 
         Button buttonReset;
         Button buttonAccept;
@@ -158,7 +164,8 @@ namespace SYNORO.Forms
             // Axis 0 comes in radians and is shifted by pi before the degree conversion, so the
             // stored position is 180 degrees away from the current one, as the cordwrap label
             // says. For example, 0 rad gives 180 and -pi/2 gives 90. The cast to int drops the
-            // fraction. It is computed on every Accept but only sent when cordwrap is enabled.
+            // fraction. It is computed on every Accept but only sent when cordwrap is enabled
+            // here; a cordwrap enabled before keeps its stored position.
             int CurrentPosition = (int)(((SELMENEX.Mount.GetAxis0Rads()) + pi) * 180 / pi);
 
             CelestronMountConfiguration cmc = new CelestronMountConfiguration()
@@ -184,7 +191,7 @@ namespace SYNORO.Forms
                 GotoApproachIsPosDec = comboBoxGotoApproachDec.SelectedItem.ToString() == "Positive",
 
                 CordwrapEnabled = enableCordwrap,
-                CordwrapPositionDeg = enableCordwrap ? CurrentPosition : 0,
+                CordwrapPositionDeg = enableCordwrap ? cordwrapPositionDeg ?? CurrentPosition : 0,
             };
 
 
@@ -339,6 +346,11 @@ namespace SYNORO.Forms
             // CORDWRAP
             if (!info.HasCordwrap)
                 tableLayoutPanelCordwrap.Hide();
+            else
+            {
+                enableCordwrap = config.CordwrapEnabled;
+                cordwrapPositionDeg = config.CordwrapPositionDeg;
+            }
 
 
             // Backlash
@@ -468,6 +480,7 @@ namespace SYNORO.Forms
         private void buttonSetCordwrap_Click(object sender, EventArgs e)
         {
             enableCordwrap = true;
+            cordwrapPositionDeg = null;
         }
 
         private void buttonDisableCordwrap_Click(object sender, EventArgs e)
