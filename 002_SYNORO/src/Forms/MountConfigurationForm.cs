@@ -145,6 +145,8 @@ namespace SYNORO.Forms
 
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
+
             // The display is filled from the mount every time the form is shown, so stale values
             // from a previous opening are replaced.
             _ResetDisplay();
