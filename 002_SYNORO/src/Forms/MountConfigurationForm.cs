@@ -221,6 +221,7 @@ namespace SYNORO.Forms
                     tmb.Owner = this;
 
                     DialogResult dr = tmb.ShowDialog();
+                    tmb.Dispose();
                     if (dr == DialogResult.OK)
                         PWI4Core.SELMENEX.Mount.EnablePecPlayback(true);
 
