@@ -1886,7 +1886,7 @@ namespace SYNORO.Forms
 
                 pwi4_items.Add(_CreatePopUPListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => skyViewer.ShowGalacticPlane = e));
+                pwi4_items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
 
                 // The slider allows magnitudes 3 to 16, and the value is stored as an int on
                 // close.
