@@ -10,7 +10,8 @@ namespace SYNORO.Forms
 {
 	public class PecTrainingForm : Form
 	{
-		private DateTime startTime;
+		// Begin sets it again; a training already running when the form opens is timed from the opening.
+		private DateTime startTime = DateTime.Now;
 
 		private Button buttonEnableTraining;
 
