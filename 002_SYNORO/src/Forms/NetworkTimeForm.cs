@@ -175,6 +175,8 @@ namespace SYNORO.Forms
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing)
+                _boldLabelFont.Dispose();
             base.Dispose(disposing);
         }
 
