@@ -100,9 +100,10 @@ namespace SYNORO
             {
                 try
                 {
-                    // Detached before Close, which reports UserClosing, so the quality prompt and
-                    // _EndAlignment do not run on a forced close.
+                    // Detached before Close, which reports UserClosing, so the quality prompt,
+                    // the ASPA prompt and _EndAlignment do not run on a forced close.
                     _alignmentForm.FormClosing -= _AlignmentFormClosing;
+                    _alignmentForm.FormClosing -= _AspaClosing;
                 }
                 catch { }
                 IsAligning = false;
@@ -266,6 +267,9 @@ namespace SYNORO
                         {
                             message += " Alignment is no longer valid, mount must be re-aligned";
                             DeleteAlignment();
+                            // DeleteAlignment clears these, but the run goes on with nextStep.
+                            IsAligning = true;
+                            IsAligningWithStarSense = true;
                         }
 
                         ThemedMessageBox msg = new ThemedMessageBox
@@ -312,12 +316,14 @@ namespace SYNORO
                     
                 };
             };
-            // Every way out of the selection form stops any slew and continues with nextStep.
+            // Every way out of the selection form stops any slew and continues with nextStep,
+            // unless the alignment was ended from outside (a forced close).
             formAlign.FormClosing += (o, e) =>
             {
                 SELMENEX.MountService.Stop();
 
-                nextStep();
+                if (IsAligning)
+                    nextStep();
             };
         }
 
@@ -790,7 +796,7 @@ namespace SYNORO
                 };
                 form.FormClosing += (e, o) =>
                 {
-                    if (!homeComplete)
+                    if (!homeComplete && IsAligning)
                         _EndAlignment();
                 };
             }
@@ -815,7 +821,7 @@ namespace SYNORO
                 };
                 form.FormClosing += (e, o) =>
                 {
-                    if (!homeComplete)
+                    if (!homeComplete && IsAligning)
                         _EndAlignment();
                 };
 
@@ -840,7 +846,7 @@ namespace SYNORO
                 };
                 form.FormClosing += (e, o) =>
                 {
-                    if (!homeComplete)
+                    if (!homeComplete && IsAligning)
                         _EndAlignment();
                 };
             }
