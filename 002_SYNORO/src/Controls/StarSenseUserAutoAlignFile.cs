@@ -19,33 +19,31 @@ namespace SYNORO.Controls
         public static System.Collections.Generic.List<AltAz> LoadFile(string filename)
         {
             System.Collections.Generic.List <AltAz> targets = new System.Collections.Generic.List<AltAz>();
-            using (StreamReader reader = new StreamReader(File.Open(filename, FileMode.Open)))
+            using StreamReader reader = new StreamReader(File.Open(filename, FileMode.Open));
+            while (!reader.EndOfStream)
             {
-                while (!reader.EndOfStream)
+                string line = reader.ReadLine();
+                // Splitting on both tab and colon turns "ALT:45.5\tAZM:120" into "ALT", "45.5",
+                // "AZM", "120", so the values sit at indexes 1 and 3.
+                string[] chunks = line.Split(new char[] { '\t', ':' });
+                if (chunks[0].Equals ("ALT") && chunks[2].Equals ("AZM"))
                 {
-                    string line = reader.ReadLine();
-                    // Splitting on both tab and colon turns "ALT:45.5\tAZM:120" into "ALT", "45.5",
-                    // "AZM", "120", so the values sit at indexes 1 and 3.
-                    string[] chunks = line.Split(new char[] { '\t', ':' });
-                    if (chunks[0].Equals ("ALT") && chunks[2].Equals ("AZM"))
-                    {
-                        // Parsing uses the current culture, as SaveFile's writes do, so a file reads
-                        // back only under a culture with the same decimal separator.
-                        Angle alt = Angle.FromDegs(Convert.ToDouble(chunks[1]));
-                        Angle az = Angle.FromDegs(Convert.ToDouble(chunks[3]));
-                        AltAz temp = new AltAz(alt, az);
-                        targets.Add (temp);
-                    }
-                    else
-                    {
-                        // Close before throwing so the file is released.
-                        reader.Close ();
-                        throw new System.Exception ("File format is incorrect");
-                    }
+                    // Parsing uses the current culture, as SaveFile's writes do, so a file reads
+                    // back only under a culture with the same decimal separator.
+                    Angle alt = Angle.FromDegs(Convert.ToDouble(chunks[1]));
+                    Angle az = Angle.FromDegs(Convert.ToDouble(chunks[3]));
+                    AltAz temp = new AltAz(alt, az);
+                    targets.Add (temp);
                 }
-                reader.Close();
-                return targets;
+                else
+                {
+                    // Close before throwing so the file is released.
+                    reader.Close ();
+                    throw new System.Exception ("File format is incorrect");
+                }
             }
+            reader.Close();
+            return targets;
         }
 
         public static void SaveFile(string filename, List<AltAz> positions)

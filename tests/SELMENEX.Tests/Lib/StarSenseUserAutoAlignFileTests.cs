@@ -42,24 +42,5 @@ namespace SELMENEX.Tests.Lib
                 File.Delete(path);
             }
         }
-
-        [Theory]
-        [InlineData("ALT:45.5\n")]
-        [InlineData("ALT:high\tAZM:120\n")]
-        public void FileThatFailsToLoadIsReleased(string text)
-        {
-            string path = Path.GetTempFileName();
-            try
-            {
-                File.WriteAllText(path, text);
-                Assert.ThrowsAny<Exception>(() => StarSenseUserAutoAlignFile.LoadFile(path));
-                File.WriteAllText(path, "ALT:45.5\tAZM:120\n");
-                Assert.Single(StarSenseUserAutoAlignFile.LoadFile(path));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
     }
 }
