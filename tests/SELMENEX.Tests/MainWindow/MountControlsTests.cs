@@ -62,6 +62,7 @@ namespace SELMENEX.Tests.MainWindow
         {
             DorrovanPWIMainForm form = MainWindowRig.OpenConnected();
             int low = Selmenex.Settings.SlewLimitAltitudeLowDegs;
+            bool altitudeLimits = Selmenex.Settings.SlewLimitAltitudeEnabled;
             try
             {
                 MainWindowRig.Click(form, "labelMountControls", "Configure Mount");
@@ -85,6 +86,7 @@ namespace SELMENEX.Tests.MainWindow
             finally
             {
                 Selmenex.Settings.SlewLimitAltitudeLowDegs = low;
+                Selmenex.Settings.SlewLimitAltitudeEnabled = altitudeLimits;
                 Selmenex.Settings.Save();
                 MainWindowRig.Done(form);
             }
