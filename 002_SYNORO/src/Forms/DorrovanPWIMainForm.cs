@@ -1244,8 +1244,8 @@ namespace SYNORO.Forms
         }
 
         /// <summary>
-        /// f is replaced only when null or hidden. Otherwise toBe is ignored and the visible form
-        /// stays. Callers always build toBe, even when it goes unused.
+        /// f is replaced only when null or hidden. Otherwise toBe is disposed, so its timers stop,
+        /// and the visible form stays. Callers always build toBe, even when it goes unused.
         /// </summary>
         private void _CheckOpenForm<T>(ref T f, T toBe, bool freeFloat) where T : Form
         {
@@ -1263,6 +1263,8 @@ namespace SYNORO.Forms
                 else
                     f.Show(this);
             }
+            else
+                toBe.Dispose();
         }
 
         private void _SaveAlignment()

@@ -44,8 +44,19 @@ namespace SELMENEX.Tests.MainWindow
                 MainWindowRig.All(panel).OfType<NumericUpDown>().Single().Value = stopped + 500;
                 MainWindowRig.Press(panel, "Move To:");
                 CoreRig.WaitUntil(() => Selmenex.Focuser.Position == stopped + 500);
-                // Once closed, the panel no longer writes its rate into the settings.
+                // Asked for again while open, it leaves no hidden copy writing back the rate it started with.
+                MainWindowRig.All(panel).OfType<LabeledSlider>().Single().Value = 1;
+                CoreRig.WaitUntil(() => Selmenex.Settings.FocuserSlewRate == 1);
+                MainWindowRig.Click(form, "labelFocuser", "Control Panel");
                 MainWindowRig.All(panel).OfType<LabeledSlider>().Single().Value = 2;
+                CoreRig.WaitUntil(() => Selmenex.Settings.FocuserSlewRate == 2);
+                for (int tick = 0; tick < 5; tick++)
+                {
+                    Thread.Sleep(150);
+                    Application.DoEvents();
+                    Assert.Equal(2, Selmenex.Settings.FocuserSlewRate);
+                }
+                // Once closed, the panel no longer writes its rate into the settings.
                 panel.Close();
                 Selmenex.Settings.FocuserSlewRate = 1;
                 Thread.Sleep(300);
