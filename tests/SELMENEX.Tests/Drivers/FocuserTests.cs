@@ -134,7 +134,10 @@ namespace SELMENEX.Tests.Drivers
                             while (DateTime.Now < end)
                             {
                                 if (job == 0)
+                                {
                                     link.SendCommand("/focuser/ismoving");
+                                    Thread.Sleep(10);
+                                }
                                 else if (job == 1)
                                     link.ExpireCachedValue("/focuser/position");
                                 else
