@@ -203,7 +203,6 @@ namespace ASCOM.SELMENEX
         {
             get
             {
-                Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 String driverInfo = "ASCOM Focuser Driver for SELMENEX version " + DriverVersion;
                 LogMessage("DriverInfo Get", driverInfo);
                 return driverInfo;
