@@ -124,7 +124,7 @@ namespace ASCOM.SELMENEX
         public bool CommandBool(string command, bool raw)
         {
             CheckConnected("CommandBool");
-            string ret = CommandString(command, raw);
+            CommandString(command, raw);
             throw new MethodNotImplementedException("CommandBool");
         }
 
