@@ -549,8 +549,8 @@ namespace ASCOM.SELMENEX
         {
             // string.Format throws FormatException when message has a placeholder index beyond
             // args.
-            string message2 = string.Format(message, args);
-            log.Info(identifier + " : " + message2);
+            string formattedMessage = string.Format(message, args);
+            log.Info(identifier + " : " + formattedMessage);
         }
 
         /// <summary>
