@@ -16,29 +16,13 @@ internal class AtomicBool {
 
     public bool Value {
         get {
-            var lockWasTaken = false;
-            object theLock   = _lock;
-            try {
-                // The ref overload sets lockWasTaken only once the lock is held, so finally
-                // releases it only if it was actually acquired.
-                Monitor.Enter(theLock, ref lockWasTaken);
+            lock( _lock ) {
                 return _value;
-            }
-            finally {
-                if( lockWasTaken )
-                    Monitor.Exit(theLock);
             }
         }
         set {
-            var lockWasTaken = false;
-            object theLock   = _lock;
-            try {
-                Monitor.Enter(theLock, ref lockWasTaken);
+            lock( _lock ) {
                 _value = value;
-            }
-            finally {
-                if( lockWasTaken )
-                    Monitor.Exit(theLock);
             }
         }
     }
