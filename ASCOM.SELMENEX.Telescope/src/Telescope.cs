@@ -115,9 +115,9 @@ namespace ASCOM.SELMENEX
                 _log = new AscomLogger("Telescope");
                 _log.Info("test");
 
-                Process module = Process.GetCurrentProcess();
+                Process process = Process.GetCurrentProcess();
 
-                string name = module.MainModule.FileName;
+                string name = process.MainModule.FileName;
                 _log.Info("Initializing Telescope driver for " + name);
 
                 _teleThread = new AscomTelescopeThread(_log);
@@ -1029,8 +1029,8 @@ namespace ASCOM.SELMENEX
                 {
                     CheckPark("Sync");
                     string targetRa = StringUtil.FormatDoubleStrict(TargetRightAscension);
-                    string targetdDec = StringUtil.FormatDoubleStrict(TargetDeclination);
-                    SubmitCommand("/mount/sync_to_coordinates?ra=" + targetRa + "&dec=" + targetdDec);
+                    string targetDec = StringUtil.FormatDoubleStrict(TargetDeclination);
+                    SubmitCommand("/mount/sync_to_coordinates?ra=" + targetRa + "&dec=" + targetDec);
                     _teleThread.RefreshStatusNow();
                 }
             );
@@ -1900,8 +1900,8 @@ namespace ASCOM.SELMENEX
             // Frame 0 is this method and frame 1 is the LogCall overload that called it, so frame
             // 2 is the public driver member being logged. Calling this from any other depth, or
             // letting the JIT inline a LogCall overload, shifts which method gets named.
-            StackFrame x = new StackFrame(2);
-            System.Reflection.MethodBase m = x.GetMethod();
+            StackFrame frame = new StackFrame(2);
+            System.Reflection.MethodBase m = frame.GetMethod();
             string caller = m.Name;
 
             // Property accessors compile to special-name methods called get_X and set_X. They are
