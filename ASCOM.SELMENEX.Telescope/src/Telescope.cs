@@ -166,7 +166,7 @@ namespace ASCOM.SELMENEX
             get
             {
                 return LogCall(
-                  delegate () { return (ArrayList)this.actions; }
+                  delegate () { return this.actions; }
                 );
             }
         }
