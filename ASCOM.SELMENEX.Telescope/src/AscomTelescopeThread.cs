@@ -256,33 +256,33 @@ namespace ASCOM.SELMENEX
         {
             try
             {
-                AscomTelescopeStatus t = new AscomTelescopeStatus();
-                string r = Request("/status");
+                AscomTelescopeStatus status = new AscomTelescopeStatus();
+                string response = Request("/status");
                 ConfigFileDict dict = new ConfigFileDict();
-                dict.LoadFromString(r);
+                dict.LoadFromString(response);
                 _log.Debug((("Status request received.  length of dictionary : " + dict.Keys.Count)));
                 // A missing or malformed key throws and aborts the entire update, not just this
                 // field.
-                t.IsConnected = GetBool(dict, "mount.connected");
-                t.RaAppHours = GetDouble(dict, "mount.ra_app_hours");
-                t.DecAppDegs = GetDouble(dict, "mount.dec_app_degs");
-                t.SiteLatitudeDegs = GetDouble(dict, "mount.latitude_degs");
-                t.SiteLongitudeDegs = GetDouble(dict, "mount.longitude_degs");
-                t.AzimuthDegs = GetDouble(dict, "mount.azimuth_degs");
-                t.AltitudeDegs = GetDouble(dict, "mount.altitude_degs");
-                t.IsSlewing = GetBool(dict, "mount.is_slewing");
-                t.IsTracking = GetBool(dict, "mount.is_tracking");
-                t.IsPulseGuiding = GetBool(dict, "mount.is_pulse_guiding");
-                t.IsGem = GetBool(dict, "mount.is_gem");
-                t.LstRads = GetDouble(dict, "mount.lst_rads");
-                t.MeridianSweepAngleRads = GetDouble(dict, "mount.meridian_sweep_angle_rads");
-                t.IsSideOfPierWest = GetBool(dict, "mount.is_side_of_pier_west");
-                t.AlignReferenceCount = GetDouble(dict, "alignment.reference_count");
+                status.IsConnected = GetBool(dict, "mount.connected");
+                status.RaAppHours = GetDouble(dict, "mount.ra_app_hours");
+                status.DecAppDegs = GetDouble(dict, "mount.dec_app_degs");
+                status.SiteLatitudeDegs = GetDouble(dict, "mount.latitude_degs");
+                status.SiteLongitudeDegs = GetDouble(dict, "mount.longitude_degs");
+                status.AzimuthDegs = GetDouble(dict, "mount.azimuth_degs");
+                status.AltitudeDegs = GetDouble(dict, "mount.altitude_degs");
+                status.IsSlewing = GetBool(dict, "mount.is_slewing");
+                status.IsTracking = GetBool(dict, "mount.is_tracking");
+                status.IsPulseGuiding = GetBool(dict, "mount.is_pulse_guiding");
+                status.IsGem = GetBool(dict, "mount.is_gem");
+                status.LstRads = GetDouble(dict, "mount.lst_rads");
+                status.MeridianSweepAngleRads = GetDouble(dict, "mount.meridian_sweep_angle_rads");
+                status.IsSideOfPierWest = GetBool(dict, "mount.is_side_of_pier_west");
+                status.AlignReferenceCount = GetDouble(dict, "alignment.reference_count");
 
                 lock (_statusLock)
                 {
                     // Swapping in a new object keeps readers from seeing a half-filled status.
-                    _latestStatus = t;
+                    _latestStatus = status;
                 }
 
 
