@@ -260,7 +260,7 @@ namespace ASCOM.SELMENEX
                 string response = Request("/status");
                 ConfigFileDict dict = new ConfigFileDict();
                 dict.LoadFromString(response);
-                _log.Debug((("Status request received.  length of dictionary : " + dict.Keys.Count)));
+                _log.Debug("Status request received.  length of dictionary : " + dict.Keys.Count);
                 // A missing or malformed key throws and aborts the entire update, not just this
                 // field.
                 status.IsConnected = GetBool(dict, "mount.connected");
