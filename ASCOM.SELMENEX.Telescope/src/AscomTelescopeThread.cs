@@ -37,7 +37,7 @@ namespace ASCOM.SELMENEX
         const int _severTimeoutMsec = 2000;
         public static readonly int REFRESH_PERIOD_MS = 250; // How often we update our status structure.
         /// <summary>
-        /// Created in Start but never waited on by any caller shown; the loop only uses
+        /// Created in Start but never waited on by any caller; the loop only uses
         /// _serverRequestQueued as a 50 ms wait.
         /// </summary>
         private AutoResetEvent _serverRequestProcessed;
