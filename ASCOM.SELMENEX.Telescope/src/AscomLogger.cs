@@ -34,8 +34,8 @@ namespace ASCOM.SELMENEX
 
         public AscomLogger(string driverType)
         {
-            var ascomFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            var logFolderPath = Path.Combine(ascomFolderPath, "ASCOM", "SELMENEX_Logs");
+            var documentsFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            var logFolderPath = Path.Combine(documentsFolderPath, "ASCOM", "SELMENEX_Logs");
             Console.WriteLine("creating log in directory: " + logFolderPath);
 
             if (!Directory.Exists(logFolderPath))
