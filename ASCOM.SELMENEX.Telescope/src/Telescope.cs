@@ -93,9 +93,9 @@ namespace ASCOM.SELMENEX
         private double _guideRateDeclination = SIDEREAL_SPEED * 0.85;//should be degs/second. typical speed is 0.85*sidereal
 
         /// <summary>
-        /// for each axis, this boolean specifies if the guide is longer than 2550ms
+        /// for each axis, this boolean specifies if a pulse guide is in progress
         /// </summary>
-        private AtomicBool[] _isLargeGuideInProgress = new AtomicBool[2] { new AtomicBool(), new AtomicBool() };
+        private AtomicBool[] _isGuideInProgress = new AtomicBool[2] { new AtomicBool(), new AtomicBool() };
 
         public static readonly double SIDEREAL_SPEED = 0.0041780747222222225;// degrees/second
 
@@ -1283,7 +1283,7 @@ namespace ASCOM.SELMENEX
                         CheckConnected("IsPulseGuiding");
                         // This reports only the flags set by PulseGuide. Guiding that started
                         // elsewhere is not seen.
-                        return _isLargeGuideInProgress[0].Value || _isLargeGuideInProgress[1].Value;
+                        return _isGuideInProgress[0].Value || _isGuideInProgress[1].Value;
                     }
                 );
             }
@@ -1313,7 +1313,7 @@ namespace ASCOM.SELMENEX
                     // The flag is set before the thread starts so that an IsPulseGuiding read
                     // right after PulseGuide returns already sees true. PulseGuide returns without
                     // waiting for the guide to finish.
-                    _isLargeGuideInProgress[axis].Value = true;
+                    _isGuideInProgress[axis].Value = true;
                     // Each call starts its own thread. Two pulses on the same axis can overlap,
                     // and the first one to finish clears the shared flag.
                     Thread longGuide = new Thread(() => DoLongGuide(Direction, axis, rate, Duration));
@@ -1360,7 +1360,7 @@ namespace ASCOM.SELMENEX
             {
                 // This always clears the in-progress flag, even on failure, so IsPulseGuiding
                 // cannot stay true forever after a failed chunk.
-                _isLargeGuideInProgress[axis].Value = false;
+                _isGuideInProgress[axis].Value = false;
             }
         }
 
