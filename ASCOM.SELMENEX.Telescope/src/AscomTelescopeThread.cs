@@ -57,7 +57,7 @@ namespace ASCOM.SELMENEX
         private int _threadCount = 0;
         private readonly object _requestLock = new object(); // This is used as the protected work area when the background thread is fetching new status.
 
-        public bool IsThreadStarted_Unused()
+        public bool IsThreadStarted()
         {
             lock (_threadLock)
             {
