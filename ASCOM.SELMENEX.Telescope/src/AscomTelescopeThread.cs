@@ -37,7 +37,7 @@ namespace ASCOM.SELMENEX
         const int _severTimeoutMsec = 2000;
         public static readonly int REFRESH_PERIOD_MS = 250; // How often we update our status structure.
         /// <summary>
-        /// Created in Start but never waited on by any caller shown; the loop only uses
+        /// Created in Start but never waited on by any caller; the loop only uses
         /// _serverRequestQueued as a 50 ms wait.
         /// </summary>
         private AutoResetEvent _serverRequestProcessed;
@@ -57,7 +57,7 @@ namespace ASCOM.SELMENEX
         private int _threadCount = 0;
         private readonly object _requestLock = new object(); // This is used as the protected work area when the background thread is fetching new status.
 
-        public bool IsThreadStarted_Unused()
+        public bool IsThreadStarted()
         {
             lock (_threadLock)
             {
@@ -256,33 +256,33 @@ namespace ASCOM.SELMENEX
         {
             try
             {
-                AscomTelescopeStatus t = new AscomTelescopeStatus();
-                string r = Request("/status");
+                AscomTelescopeStatus status = new AscomTelescopeStatus();
+                string response = Request("/status");
                 ConfigFileDict dict = new ConfigFileDict();
-                dict.LoadFromString(r);
-                _log.Debug((("Status request received.  length of dictionary : " + dict.Keys.Count)));
+                dict.LoadFromString(response);
+                _log.Debug("Status request received.  length of dictionary : " + dict.Keys.Count);
                 // A missing or malformed key throws and aborts the entire update, not just this
                 // field.
-                t.IsConnected = GetBool(dict, "mount.connected");
-                t.RaAppHours = GetDouble(dict, "mount.ra_app_hours");
-                t.DecAppDegs = GetDouble(dict, "mount.dec_app_degs");
-                t.SiteLatitudeDegs = GetDouble(dict, "mount.latitude_degs");
-                t.SiteLongitudeDegs = GetDouble(dict, "mount.longitude_degs");
-                t.AzimuthDegs = GetDouble(dict, "mount.azimuth_degs");
-                t.AltitudeDegs = GetDouble(dict, "mount.altitude_degs");
-                t.IsSlewing = GetBool(dict, "mount.is_slewing");
-                t.IsTracking = GetBool(dict, "mount.is_tracking");
-                t.IsPulseGuiding = GetBool(dict, "mount.is_pulse_guiding");
-                t.IsGem = GetBool(dict, "mount.is_gem");
-                t.LstRads = GetDouble(dict, "mount.lst_rads");
-                t.MeridianSweepAngleRads = GetDouble(dict, "mount.meridian_sweep_angle_rads");
-                t.IsSideOfPierWest = GetBool(dict, "mount.is_side_of_pier_west");
-                t.AlignReferenceCount = GetDouble(dict, "alignment.reference_count");
+                status.IsConnected = GetBool(dict, "mount.connected");
+                status.RaAppHours = GetDouble(dict, "mount.ra_app_hours");
+                status.DecAppDegs = GetDouble(dict, "mount.dec_app_degs");
+                status.SiteLatitudeDegs = GetDouble(dict, "mount.latitude_degs");
+                status.SiteLongitudeDegs = GetDouble(dict, "mount.longitude_degs");
+                status.AzimuthDegs = GetDouble(dict, "mount.azimuth_degs");
+                status.AltitudeDegs = GetDouble(dict, "mount.altitude_degs");
+                status.IsSlewing = GetBool(dict, "mount.is_slewing");
+                status.IsTracking = GetBool(dict, "mount.is_tracking");
+                status.IsPulseGuiding = GetBool(dict, "mount.is_pulse_guiding");
+                status.IsGem = GetBool(dict, "mount.is_gem");
+                status.LstRads = GetDouble(dict, "mount.lst_rads");
+                status.MeridianSweepAngleRads = GetDouble(dict, "mount.meridian_sweep_angle_rads");
+                status.IsSideOfPierWest = GetBool(dict, "mount.is_side_of_pier_west");
+                status.AlignReferenceCount = GetDouble(dict, "alignment.reference_count");
 
                 lock (_statusLock)
                 {
                     // Swapping in a new object keeps readers from seeing a half-filled status.
-                    _latestStatus = t;
+                    _latestStatus = status;
                 }
 
 
