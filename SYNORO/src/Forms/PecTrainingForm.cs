@@ -51,28 +51,27 @@ namespace SYNORO.Forms
 				return;
 			}
 			PecStatus pecStatus = SELMENEX.Mount.PecStatus;
-			PecStatus pecStatus2 = pecStatus;
-			if (pecStatus2 == PecStatus.PEC_Training_Running)
+			if (pecStatus == PecStatus.PEC_Training_Running)
 			{
 				labelStatus.Text = "PEC Training Active";
 				buttonEnableTraining.Enabled = false;
 				buttonCancelTraining.Enabled = true;
-				TimeSpan timeSpan = DateTime.Now - startTime;
+				TimeSpan elapsed = DateTime.Now - startTime;
 				// Ten-minute scale in whole percent, so 300 s elapsed gives 100*300/600 = 50.
-				int num = 100 * (int)timeSpan.TotalSeconds / 600;
+				int percent = 100 * (int)elapsed.TotalSeconds / 600;
 				// Kept within 1..99 while running, so a nonzero bar shows training was seen
 				// running here and 100 is left for completion.
-				if (num == 0)
+				if (percent == 0)
 				{
-					num = 1;
+					percent = 1;
 				}
-				else if (num > 99)
+				else if (percent > 99)
 				{
-					num = 99;
+					percent = 99;
 				}
-				progressBar.Value = num;
+				progressBar.Value = percent;
 			}
-			else if (pecStatus2 == PecStatus.PEC_Data_Available && progressBar.Value != 0)
+			else if (pecStatus == PecStatus.PEC_Data_Available && progressBar.Value != 0)
 			{
 				// Reached only after a running tick moved the bar, so data already available when
 				// the form opened does not count as completion.
@@ -89,7 +88,7 @@ namespace SYNORO.Forms
 				themedMessageBox.ShowDialog();
 				Close();
 			}
-			else if (pecStatus2 == PecStatus.PEC_Data_Available || pecStatus2 == PecStatus.PEC_Data_Unavailable)
+			else if (pecStatus == PecStatus.PEC_Data_Available || pecStatus == PecStatus.PEC_Data_Unavailable)
 			{
 				buttonCancelTraining.Enabled = false;
 				buttonEnableTraining.Enabled = true;
