@@ -185,19 +185,19 @@ namespace SYNORO.Forms
 			this.labelStatus.TabIndex = 4;
 			this.labelStatus.Text = "Click 'Begin PEC Training' when ready";
 			this.labelStatus.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(460, 150);
-			base.Controls.Add(labelStatus);
-			base.Controls.Add(progressBar);
-			base.Controls.Add(buttonCancelTraining);
-			base.Controls.Add(buttonEnableTraining);
-			base.Controls.Add(label1);
-			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			base.Margin = new System.Windows.Forms.Padding(2);
-			base.Name = "PecTrainingForm";
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(460, 150);
+			this.Controls.Add(labelStatus);
+			this.Controls.Add(progressBar);
+			this.Controls.Add(buttonCancelTraining);
+			this.Controls.Add(buttonEnableTraining);
+			this.Controls.Add(label1);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Margin = new System.Windows.Forms.Padding(2);
+			this.Name = "PecTrainingForm";
 			Text = "PEC Training";
-			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(PecTrainingForm_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(PecTrainingForm_FormClosing);
 			ResumeLayout(false);
 		}
 	}
