@@ -23,9 +23,9 @@ namespace SYNORO.Forms
 			    SELMENEX.Settings.SlewRate = rate;
 			};
 			// The saved rate replaces the designer's 9 and also seeds the hot keys.
-			int rate1 = SELMENEX.Settings.SlewRate;
-			dorrovanDirectionButtons.Rate = rate1;
-			SelmenexHotKeys.SlewRate = rate1;
+			int savedRate = SELMENEX.Settings.SlewRate;
+			dorrovanDirectionButtons.Rate = savedRate;
+			SelmenexHotKeys.SlewRate = savedRate;
 			TopMost = true;
 		}
 
