@@ -27,8 +27,7 @@ namespace SYNORO.Forms
 			WinFormsThemer.ApplyTheme(this);
 
 			// Initialize the slider to the default rate 
-			int speed = SELMENEX.Settings.FocuserSlewRate;
-			labeledSliderRate.Value = speed;
+			labeledSliderRate.Value = SELMENEX.Settings.FocuserSlewRate;
 
 		}
 
