@@ -168,7 +168,7 @@ namespace SYNORO.Forms
             TraceUtil.ResetBenchmark("Calling OffsetClock...");
             // Returns without waiting for the helper. The stored error still reflects the earlier
             // query until a new one is made.
-            Process app = Process.Start(offsetClockPath, offsetClockParameters);
+            Process.Start(offsetClockPath, offsetClockParameters);
         }
 
         protected override void Dispose(bool disposing)
