@@ -6,7 +6,6 @@ using PWI4Core;
 using PWLib.Astro;
 using PWLib.Forms;
 using SYNORO.Controls;
-using SYNORO;
 using PWLibForms;
 using PWLibForms.Forms;
 
