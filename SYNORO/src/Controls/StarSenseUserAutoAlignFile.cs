@@ -16,9 +16,9 @@ namespace SYNORO.Controls
     /// </summary>
     public class StarSenseUserAutoAlignFile
     {
-        public static System.Collections.Generic.List<AltAz> LoadFile(string filename)
+        public static List<AltAz> LoadFile(string filename)
         {
-            System.Collections.Generic.List <AltAz> targets = new System.Collections.Generic.List<AltAz>();
+            List<AltAz> targets = new List<AltAz>();
             using StreamReader reader = new StreamReader(File.Open(filename, FileMode.Open));
             while (!reader.EndOfStream)
             {
