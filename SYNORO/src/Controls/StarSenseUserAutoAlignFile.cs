@@ -32,8 +32,7 @@ namespace SYNORO.Controls
                     // back only under a culture with the same decimal separator.
                     Angle alt = Angle.FromDegs(Convert.ToDouble(chunks[1]));
                     Angle az = Angle.FromDegs(Convert.ToDouble(chunks[3]));
-                    AltAz temp = new AltAz(alt, az);
-                    targets.Add (temp);
+                    targets.Add(new AltAz(alt, az));
                 }
                 else
                 {
