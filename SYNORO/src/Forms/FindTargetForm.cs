@@ -409,14 +409,14 @@ namespace SYNORO.Forms
                         // Check search text
                         if (shouldInclude && searchValue != "")
                         {
-                            var match1 = ngcObject.CommonName.IndexOf(searchValue, StringComparison.InvariantCultureIgnoreCase) >= 0;
+                            var matchesCommonName = ngcObject.CommonName.IndexOf(searchValue, StringComparison.InvariantCultureIgnoreCase) >= 0;
                             // Catalog numbers match on the prefix of their decimal text. For
                             // example, "ngc 22" selects NGC 22, 220 to 229, 2200 to 2299 and so
                             // on. A bare "n" or "ngc" selects every object that has an NGC number.
-                            var match2 = ngcObject.HasNgcNumber && (matchAllNgcObjects || (ngcCatalogNumber != -1 && ngcObject.NgcNumber.ToString().StartsWith(ngcCatalogNumber.ToString())));
-                            var match3 = ngcObject.HasMessierNumber && (matchAllMessierObjects || (messierCatalogNumber != -1 && ngcObject.MessierNumber.ToString().StartsWith(messierCatalogNumber.ToString())));
+                            var matchesNgcNumber = ngcObject.HasNgcNumber && (matchAllNgcObjects || (ngcCatalogNumber != -1 && ngcObject.NgcNumber.ToString().StartsWith(ngcCatalogNumber.ToString())));
+                            var matchesMessierNumber = ngcObject.HasMessierNumber && (matchAllMessierObjects || (messierCatalogNumber != -1 && ngcObject.MessierNumber.ToString().StartsWith(messierCatalogNumber.ToString())));
 
-                            var matchesSearch = match1 || match2 || match3;
+                            var matchesSearch = matchesCommonName || matchesNgcNumber || matchesMessierNumber;
 
                             if (!matchesSearch)
                             {
