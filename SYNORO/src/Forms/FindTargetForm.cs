@@ -458,9 +458,9 @@ namespace SYNORO.Forms
                             // Uses the positions cached by RefreshPlanets, which may be up to ten
                             // seconds old. Selecting a planet recomputes its position at the
                             // current time.
-                            var planetoid = _planets.All.Get(planetName);
-                            ra2000 = Angle.FromRads(planetoid.RA);
-                            dec2000 = Angle.FromRads(planetoid.Dec);
+                            var planetPosition = _planets.All.Get(planetName);
+                            ra2000 = Angle.FromRads(planetPosition.RA);
+                            dec2000 = Angle.FromRads(planetPosition.Dec);
                         }
                     }
 
@@ -634,15 +634,15 @@ namespace SYNORO.Forms
 
                     // A fresh calculator makes the displayed coordinates use the moment of
                     // selection rather than the last timer refresh.
-                    var celestPlanet = new Planets(
+                    var planets = new Planets(
                         MathUtil.DegsToRads(SELMENEX.Settings.LatitudeDegsNorth),
                         MathUtil.DegsToRads(SELMENEX.Settings.LongitudeDegsEast),
                         0,
                         "EMBEDDED_RESOURCE");
                     
-                    celestPlanet.CalculatePlanetPosition((int)planetName, AstroTime.JulianDay());
-                    var planetoid = celestPlanet.All.Get(planetName);
-                    SetTargetRaDec(planetoid.RA, planetoid.Dec);
+                    planets.CalculatePlanetPosition((int)planetName, AstroTime.JulianDay());
+                    var planetPosition = planets.All.Get(planetName);
+                    SetTargetRaDec(planetPosition.RA, planetPosition.Dec);
                 }
             }
         }
