@@ -10,6 +10,7 @@ using PWI4Core.Services;
 using PWLib.Hardware.Celestron;
 using SYNORO.Controls;
 using PWLibForms.Forms;
+using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
 
 namespace SYNORO.Forms
 {
@@ -368,7 +369,7 @@ namespace SYNORO.Forms
 
             // TRACKING
 
-            if (SELMENEX.Mount.PointXP.MountType != 0)
+            if (SELMENEX.Mount.PointXP.MountType != MountTypes.Fork)
             {
                 checkBoxRaDecTracking.Checked = SELMENEX.Mount.LatestStatus.RaDecTracking;
                 checkBoxRaDecTracking.Show();
@@ -419,7 +420,7 @@ namespace SYNORO.Forms
             }
 
             // Altitude Slewlimits
-            if (SELMENEX.Mount.PointXP.MountType == 2)
+            if (SELMENEX.Mount.PointXP.MountType == MountTypes.Gem)
             {
                 tableLayoutPanelAltSlewLimits.Hide();
                 // This early return skips the altitude-limit loading, so any section added later
