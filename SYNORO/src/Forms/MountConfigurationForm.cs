@@ -169,7 +169,7 @@ namespace SYNORO.Forms
             // says. For example, 0 rad gives 180 and -pi/2 gives 90. The cast to int drops the
             // fraction. It is computed on every Accept but only sent when cordwrap is enabled
             // here; a cordwrap enabled before keeps its stored position.
-            int CurrentPosition = (int)(((SELMENEX.Mount.GetAxis0Rads()) + pi) * 180 / pi);
+            int currentPositionDeg = (int)((SELMENEX.Mount.GetAxis0Rads() + pi) * 180 / pi);
 
             CelestronMountConfiguration cmc = new CelestronMountConfiguration()
             {
@@ -194,7 +194,7 @@ namespace SYNORO.Forms
                 GotoApproachIsPosDec = comboBoxGotoApproachDec.SelectedItem.ToString() == "Positive",
 
                 CordwrapEnabled = enableCordwrap,
-                CordwrapPositionDeg = enableCordwrap ? cordwrapPositionDeg ?? CurrentPosition : 0,
+                CordwrapPositionDeg = enableCordwrap ? cordwrapPositionDeg ?? currentPositionDeg : 0,
             };
 
 
