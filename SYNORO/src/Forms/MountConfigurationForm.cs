@@ -411,7 +411,7 @@ namespace SYNORO.Forms
 
                 // Maximum is set before Value, because NumericUpDown rejects a Value above its
                 // Maximum.
-                numericUpDownMeridianSweepAngle.Maximum = (decimal)SELMENEX.Mount.Info.MeridianSweepAngleDeg;
+                numericUpDownMeridianSweepAngle.Maximum = SELMENEX.Mount.Info.MeridianSweepAngleDeg;
                 numericUpDownMeridianSweepAngle.Value = SELMENEX.Settings.MountMeridianSweepAngleDeg;
             }
             else
