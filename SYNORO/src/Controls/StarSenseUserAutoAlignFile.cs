@@ -16,9 +16,9 @@ namespace SYNORO.Controls
     /// </summary>
     public class StarSenseUserAutoAlignFile
     {
-        public static System.Collections.Generic.List<AltAz> LoadFile(string filename)
+        public static List<AltAz> LoadFile(string filename)
         {
-            System.Collections.Generic.List <AltAz> targets = new System.Collections.Generic.List<AltAz>();
+            List<AltAz> targets = new List<AltAz>();
             using StreamReader reader = new StreamReader(File.Open(filename, FileMode.Open));
             while (!reader.EndOfStream)
             {
@@ -32,8 +32,7 @@ namespace SYNORO.Controls
                     // back only under a culture with the same decimal separator.
                     Angle alt = Angle.FromDegs(Convert.ToDouble(chunks[1]));
                     Angle az = Angle.FromDegs(Convert.ToDouble(chunks[3]));
-                    AltAz temp = new AltAz(alt, az);
-                    targets.Add (temp);
+                    targets.Add(new AltAz(alt, az));
                 }
                 else
                 {

@@ -409,14 +409,14 @@ namespace SYNORO.Forms
                         // Check search text
                         if (shouldInclude && searchValue != "")
                         {
-                            var match1 = ngcObject.CommonName.IndexOf(searchValue, StringComparison.InvariantCultureIgnoreCase) >= 0;
+                            var matchesCommonName = ngcObject.CommonName.IndexOf(searchValue, StringComparison.InvariantCultureIgnoreCase) >= 0;
                             // Catalog numbers match on the prefix of their decimal text. For
                             // example, "ngc 22" selects NGC 22, 220 to 229, 2200 to 2299 and so
                             // on. A bare "n" or "ngc" selects every object that has an NGC number.
-                            var match2 = ngcObject.HasNgcNumber && (matchAllNgcObjects || (ngcCatalogNumber != -1 && ngcObject.NgcNumber.ToString().StartsWith(ngcCatalogNumber.ToString())));
-                            var match3 = ngcObject.HasMessierNumber && (matchAllMessierObjects || (messierCatalogNumber != -1 && ngcObject.MessierNumber.ToString().StartsWith(messierCatalogNumber.ToString())));
+                            var matchesNgcNumber = ngcObject.HasNgcNumber && (matchAllNgcObjects || (ngcCatalogNumber != -1 && ngcObject.NgcNumber.ToString().StartsWith(ngcCatalogNumber.ToString())));
+                            var matchesMessierNumber = ngcObject.HasMessierNumber && (matchAllMessierObjects || (messierCatalogNumber != -1 && ngcObject.MessierNumber.ToString().StartsWith(messierCatalogNumber.ToString())));
 
-                            var matchesSearch = match1 || match2 || match3;
+                            var matchesSearch = matchesCommonName || matchesNgcNumber || matchesMessierNumber;
 
                             if (!matchesSearch)
                             {
@@ -458,9 +458,9 @@ namespace SYNORO.Forms
                             // Uses the positions cached by RefreshPlanets, which may be up to ten
                             // seconds old. Selecting a planet recomputes its position at the
                             // current time.
-                            var planetoid = _planets.All.Get(planetName);
-                            ra2000 = Angle.FromRads(planetoid.RA);
-                            dec2000 = Angle.FromRads(planetoid.Dec);
+                            var planetPosition = _planets.All.Get(planetName);
+                            ra2000 = Angle.FromRads(planetPosition.RA);
+                            dec2000 = Angle.FromRads(planetPosition.Dec);
                         }
                     }
 
@@ -634,15 +634,15 @@ namespace SYNORO.Forms
 
                     // A fresh calculator makes the displayed coordinates use the moment of
                     // selection rather than the last timer refresh.
-                    var celestPlanet = new Planets(
+                    var planets = new Planets(
                         MathUtil.DegsToRads(SELMENEX.Settings.LatitudeDegsNorth),
                         MathUtil.DegsToRads(SELMENEX.Settings.LongitudeDegsEast),
                         0,
                         "EMBEDDED_RESOURCE");
                     
-                    celestPlanet.CalculatePlanetPosition((int)planetName, AstroTime.JulianDay());
-                    var planetoid = celestPlanet.All.Get(planetName);
-                    SetTargetRaDec(planetoid.RA, planetoid.Dec);
+                    planets.CalculatePlanetPosition((int)planetName, AstroTime.JulianDay());
+                    var planetPosition = planets.All.Get(planetName);
+                    SetTargetRaDec(planetPosition.RA, planetPosition.Dec);
                 }
             }
         }

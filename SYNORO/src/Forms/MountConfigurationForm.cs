@@ -10,6 +10,7 @@ using PWI4Core.Services;
 using PWLib.Hardware.Celestron;
 using SYNORO.Controls;
 using PWLibForms.Forms;
+using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
 
 namespace SYNORO.Forms
 {
@@ -168,7 +169,7 @@ namespace SYNORO.Forms
             // says. For example, 0 rad gives 180 and -pi/2 gives 90. The cast to int drops the
             // fraction. It is computed on every Accept but only sent when cordwrap is enabled
             // here; a cordwrap enabled before keeps its stored position.
-            int CurrentPosition = (int)(((SELMENEX.Mount.GetAxis0Rads()) + pi) * 180 / pi);
+            int currentPositionDeg = (int)((SELMENEX.Mount.GetAxis0Rads() + pi) * 180 / pi);
 
             CelestronMountConfiguration cmc = new CelestronMountConfiguration()
             {
@@ -193,7 +194,7 @@ namespace SYNORO.Forms
                 GotoApproachIsPosDec = comboBoxGotoApproachDec.SelectedItem.ToString() == "Positive",
 
                 CordwrapEnabled = enableCordwrap,
-                CordwrapPositionDeg = enableCordwrap ? cordwrapPositionDeg ?? CurrentPosition : 0,
+                CordwrapPositionDeg = enableCordwrap ? cordwrapPositionDeg ?? currentPositionDeg : 0,
             };
 
 
@@ -368,7 +369,7 @@ namespace SYNORO.Forms
 
             // TRACKING
 
-            if (SELMENEX.Mount.PointXP.MountType != 0)
+            if (SELMENEX.Mount.PointXP.MountType != MountTypes.Fork)
             {
                 checkBoxRaDecTracking.Checked = SELMENEX.Mount.LatestStatus.RaDecTracking;
                 checkBoxRaDecTracking.Show();
@@ -410,7 +411,7 @@ namespace SYNORO.Forms
 
                 // Maximum is set before Value, because NumericUpDown rejects a Value above its
                 // Maximum.
-                numericUpDownMeridianSweepAngle.Maximum = (decimal)SELMENEX.Mount.Info.MeridianSweepAngleDeg;
+                numericUpDownMeridianSweepAngle.Maximum = SELMENEX.Mount.Info.MeridianSweepAngleDeg;
                 numericUpDownMeridianSweepAngle.Value = SELMENEX.Settings.MountMeridianSweepAngleDeg;
             }
             else
@@ -419,7 +420,7 @@ namespace SYNORO.Forms
             }
 
             // Altitude Slewlimits
-            if (SELMENEX.Mount.PointXP.MountType == 2)
+            if (SELMENEX.Mount.PointXP.MountType == MountTypes.Gem)
             {
                 tableLayoutPanelAltSlewLimits.Hide();
                 // This early return skips the altitude-limit loading, so any section added later

@@ -51,28 +51,27 @@ namespace SYNORO.Forms
 				return;
 			}
 			PecStatus pecStatus = SELMENEX.Mount.PecStatus;
-			PecStatus pecStatus2 = pecStatus;
-			if (pecStatus2 == PecStatus.PEC_Training_Running)
+			if (pecStatus == PecStatus.PEC_Training_Running)
 			{
 				labelStatus.Text = "PEC Training Active";
 				buttonEnableTraining.Enabled = false;
 				buttonCancelTraining.Enabled = true;
-				TimeSpan timeSpan = DateTime.Now - startTime;
+				TimeSpan elapsed = DateTime.Now - startTime;
 				// Ten-minute scale in whole percent, so 300 s elapsed gives 100*300/600 = 50.
-				int num = 100 * (int)timeSpan.TotalSeconds / 600;
+				int percent = 100 * (int)elapsed.TotalSeconds / 600;
 				// Kept within 1..99 while running, so a nonzero bar shows training was seen
 				// running here and 100 is left for completion.
-				if (num == 0)
+				if (percent == 0)
 				{
-					num = 1;
+					percent = 1;
 				}
-				else if (num > 99)
+				else if (percent > 99)
 				{
-					num = 99;
+					percent = 99;
 				}
-				progressBar.Value = num;
+				progressBar.Value = percent;
 			}
-			else if (pecStatus2 == PecStatus.PEC_Data_Available && progressBar.Value != 0)
+			else if (pecStatus == PecStatus.PEC_Data_Available && progressBar.Value != 0)
 			{
 				// Reached only after a running tick moved the bar, so data already available when
 				// the form opened does not count as completion.
@@ -89,7 +88,7 @@ namespace SYNORO.Forms
 				themedMessageBox.ShowDialog();
 				Close();
 			}
-			else if (pecStatus2 == PecStatus.PEC_Data_Available || pecStatus2 == PecStatus.PEC_Data_Unavailable)
+			else if (pecStatus == PecStatus.PEC_Data_Available || pecStatus == PecStatus.PEC_Data_Unavailable)
 			{
 				buttonCancelTraining.Enabled = false;
 				buttonEnableTraining.Enabled = true;
@@ -186,19 +185,19 @@ namespace SYNORO.Forms
 			this.labelStatus.TabIndex = 4;
 			this.labelStatus.Text = "Click 'Begin PEC Training' when ready";
 			this.labelStatus.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(460, 150);
-			base.Controls.Add(labelStatus);
-			base.Controls.Add(progressBar);
-			base.Controls.Add(buttonCancelTraining);
-			base.Controls.Add(buttonEnableTraining);
-			base.Controls.Add(label1);
-			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			base.Margin = new System.Windows.Forms.Padding(2);
-			base.Name = "PecTrainingForm";
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(460, 150);
+			this.Controls.Add(labelStatus);
+			this.Controls.Add(progressBar);
+			this.Controls.Add(buttonCancelTraining);
+			this.Controls.Add(buttonEnableTraining);
+			this.Controls.Add(label1);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Margin = new System.Windows.Forms.Padding(2);
+			this.Name = "PecTrainingForm";
 			Text = "PEC Training";
-			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(PecTrainingForm_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(PecTrainingForm_FormClosing);
 			ResumeLayout(false);
 		}
 	}
