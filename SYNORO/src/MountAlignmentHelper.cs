@@ -159,11 +159,11 @@ namespace SYNORO {
             _alignView.SetView("Would you like to park your mount in the current position or use your previous park position?");
             _alignView.SetLeftButton("Here", () => {
                 SELMENEX.Mount.ParkHere();
-                ParkSetRight();
+                _WaitForPark();
             });
             _alignView.SetRightButton("Previous", () => {
                 SELMENEX.Mount.ParkPrevious();
-                ParkSetRight();
+                _WaitForPark();
             });
             _alignView.SetSlewControlValid(false);
         }
@@ -691,7 +691,7 @@ namespace SYNORO {
             this.IsAligning = false;
         }
 
-        private void ParkSetRight() {
+        private void _WaitForPark() {
             _alignView.Reset();
             _alignView.SetTitle("Parking mount");
             _alignView.SetRightButton("Cancel", () => _ParkCancel());
