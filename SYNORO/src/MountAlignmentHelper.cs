@@ -456,10 +456,10 @@ namespace SYNORO {
         /// whatever points were gathered.
         /// </summary>
         private void _StarSenseRunAllPoints(List<AltAz> locations) {
-            Action runAll = null;
+            Action cancelCapture = null;
             Random rand = new Random((int)DateTime.Now.Ticks);
             Queue<ImageLocation> imageLocations = new Queue<ImageLocation>();
-            locations.ForEach(raDec => imageLocations.Enqueue(new ImageLocation { location = raDec, attemptsRemaining = 3, hasSolved = false }));
+            locations.ForEach(altAz => imageLocations.Enqueue(new ImageLocation { location = altAz, attemptsRemaining = 3, hasSolved = false }));
             Action gotoNextAndMonitor = null;
             gotoNextAndMonitor = () => {
                 // The locations list must not be empty. Dequeue on an empty queue throws
@@ -483,7 +483,7 @@ namespace SYNORO {
                         // The cancel action is built once, on the first completed slew, and is
                         // then reused for every later capture. It halts StarSense before ending
                         // the alignment.
-                        runAll = runAll ?? (() => {
+                        cancelCapture = cancelCapture ?? (() => {
                             SELMENEX.StarSense.Halt();
                             _EndAlignment();
                         });
@@ -499,7 +499,7 @@ namespace SYNORO {
                             } else {
                                 _EndAlignment();
                             }
-                        }, runAll);
+                        }, cancelCapture);
                     } else if(SELMENEX.Mount.IsLastSlewAborted) {
                         _EndAlignment();
                     }
