@@ -320,8 +320,7 @@ namespace SYNORO {
             if(!this.AlignmentComplete) {
                 // A motor offset quality of 0 means there is no usable model. The mount is then
                 // marked unaligned and stopped instead of starting to track.
-                int quality = (int)SELMENEX.MountAlignmentStatus.MotorOffsetStatus.Quality;
-                if(quality != 0) {
+                if(SELMENEX.MountAlignmentStatus.MotorOffsetStatus.Quality != MountAlignmentStatus.StatusItem.QUALITY.BAD) {
                     SELMENEX.Mount.SetAligned(true);
                     SELMENEX.Mount.StartTrackingAndWait();
                     this.AlignmentComplete = true;
@@ -331,7 +330,7 @@ namespace SYNORO {
                     // mounts), only while AspaCompleted is false, only when polar quality is at
                     // least 4, and only if either axis is off by more than 0.2 degrees (about
                     // 0.00349 rad).
-                    if(SELMENEX.Mount.PointXP.MountType != 0 && !AspaCompleted && (int)SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= 4 &&
+                    if(SELMENEX.Mount.PointXP.MountType != 0 && !AspaCompleted && SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= MountAlignmentStatus.StatusItem.QUALITY.GOOD &&
                         (Math.Abs(alt) > MathUtil.DegsToRads(0.2) || Math.Abs(az) > MathUtil.DegsToRads(0.2))) {
                         showAspaOption = true;
                     }
