@@ -10,6 +10,7 @@ using SYNORO.Controls;
 using SYNORO.Controls.AlignmentPanels;
 using SYNORO.Forms;
 using PWLibForms.Forms;
+using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
 
 namespace SYNORO {
     public class MountAlignmentHelper {
@@ -330,7 +331,7 @@ namespace SYNORO {
                     // mounts), only while AspaCompleted is false, only when polar quality is at
                     // least 4, and only if either axis is off by more than 0.2 degrees (about
                     // 0.00349 rad).
-                    if(SELMENEX.Mount.PointXP.MountType != 0 && !AspaCompleted && SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= MountAlignmentStatus.StatusItem.QUALITY.GOOD &&
+                    if(SELMENEX.Mount.PointXP.MountType != MountTypes.Fork && !AspaCompleted && SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= MountAlignmentStatus.StatusItem.QUALITY.GOOD &&
                         (Math.Abs(alt) > MathUtil.DegsToRads(0.2) || Math.Abs(az) > MathUtil.DegsToRads(0.2))) {
                         showAspaOption = true;
                     }
@@ -641,7 +642,7 @@ namespace SYNORO {
                 _alignView.SetLeftButton("Ready", () => {
                     // MountType 1 here and 0 in the alt-az branch are the values _EndAlignment
                     // tests to decide whether ASPA can be offered.
-                    SELMENEX.Mount.PointXP.MountType = 1;
+                    SELMENEX.Mount.PointXP.MountType = MountTypes.Wedge;
                     SELMENEX.Mount.PointXP.EnableTermsForEquatorial();
                     SELMENEX.Mount.SetEncodersAndWait(MathUtil.DegsToRads(180), MathUtil.DegsToRads(0));
                     SELMENEX.Mount.StartTrackingAndWait();
@@ -655,7 +656,7 @@ namespace SYNORO {
                 _alignView.SetView("In order to begin the alignment with your alt-az mount, please point your telescope approximately towards the Northern horizon.");
                 _alignView.SetRightButton("Cancel", () => _EndAlignment());
                 _alignView.SetLeftButton("Ready", () => {
-                    SELMENEX.Mount.PointXP.MountType = 0;
+                    SELMENEX.Mount.PointXP.MountType = MountTypes.Fork;
                     SELMENEX.Mount.PointXP.EnableTermsForAltAz();
                     SELMENEX.Mount.SetEncodersAndWait(MathUtil.DegsToRads(0), MathUtil.DegsToRads(0));
                     SELMENEX.Mount.StartTrackingAndWait();
