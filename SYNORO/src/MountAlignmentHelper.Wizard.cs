@@ -794,7 +794,7 @@ namespace SYNORO
                     nextStep();
 
                 };
-                form.FormClosing += (e, o) =>
+                form.FormClosing += (o, e) =>
                 {
                     if (!homeComplete && IsAligning)
                         _EndAlignment();
@@ -819,7 +819,7 @@ namespace SYNORO
                     nextStep();
 
                 };
-                form.FormClosing += (e, o) =>
+                form.FormClosing += (o, e) =>
                 {
                     if (!homeComplete && IsAligning)
                         _EndAlignment();
@@ -844,7 +844,7 @@ namespace SYNORO
                     nextStep();
 
                 };
-                form.FormClosing += (e, o) =>
+                form.FormClosing += (o, e) =>
                 {
                     if (!homeComplete && IsAligning)
                         _EndAlignment();
