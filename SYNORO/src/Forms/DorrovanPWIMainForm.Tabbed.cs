@@ -39,7 +39,7 @@ namespace SYNORO.Forms {
 		private GuiderForm _guiderForm;
 		private AlignMountWizard_StartForm _startAlignForm;
 		private MountConfigurationForm _mountConfigForm;
-		private MountAlignmentHelper MountAlignmentHelper;
+		private MountAlignmentHelper _mountAlignmentHelper;
 		private bool _showSettingsAtStartup = false;
 		private bool _enableSelectedTargetForm = true;
 		/// <summary>
@@ -60,7 +60,7 @@ namespace SYNORO.Forms {
 			// The focuser tab starts hidden. timerRefresh_Tick adds it once a focus motor is
 			// detected.
 			tabControlSmall.TabPages.Remove(tabPageFocuser);
-			this.MountAlignmentHelper = new MountAlignmentHelper(this);
+			this._mountAlignmentHelper = new MountAlignmentHelper(this);
 			BrightStarCatalog.DefaultFilePath = Path.Combine(Paths.CurrentExecutableDir, @"data\BSC5ra");
 			this.Text = Personality.AppNameShort;
 			this.Text += " " + Personality.AppVersion;
@@ -120,11 +120,11 @@ namespace SYNORO.Forms {
 			// facing test below reads it too.
 			SELMENEX.MountService.Info.WedgeEnable = _startAlignForm.WedgeAlignEnabled;
 			switch ( type ) {
-				case ALIGNMENT_METHOD.MANUAL: MountAlignmentHelper.RunManualAlignment(); break;
-				case ALIGNMENT_METHOD.QUICK: MountAlignmentHelper.RunQuickAlignment(); break;
-				case ALIGNMENT_METHOD.STARSENSE_AUTOMATIC: MountAlignmentHelper.RunStarSenseAutoAlignment( ); break;
-				case ALIGNMENT_METHOD.STARSENSE_MANUAL: MountAlignmentHelper.RunStarSenseManualAlignment(); break;
-				case ALIGNMENT_METHOD.LAST_ALIGN: MountAlignmentHelper.RunLoadAlignment( ); break;
+				case ALIGNMENT_METHOD.MANUAL: _mountAlignmentHelper.RunManualAlignment(); break;
+				case ALIGNMENT_METHOD.QUICK: _mountAlignmentHelper.RunQuickAlignment(); break;
+				case ALIGNMENT_METHOD.STARSENSE_AUTOMATIC: _mountAlignmentHelper.RunStarSenseAutoAlignment( ); break;
+				case ALIGNMENT_METHOD.STARSENSE_MANUAL: _mountAlignmentHelper.RunStarSenseManualAlignment(); break;
+				case ALIGNMENT_METHOD.LAST_ALIGN: _mountAlignmentHelper.RunLoadAlignment( ); break;
 			}
 
 			// Faces south for a GEM at negative latitude or a wedge at positive latitude. For
@@ -267,7 +267,7 @@ namespace SYNORO.Forms {
 		public void SetSkyChartBehavior() {
 			// Runs on every refresh tick. While aligning, the target popup is hidden and blocked
 			// and arbitrary sky positions cannot be picked, so a click lands on a catalog object.
-			if (MountAlignmentHelper.IsAligning) {
+			if (_mountAlignmentHelper.IsAligning) {
 				_selectedTargetForm.Hide();
 				_enableSelectedTargetForm = false;
 				skyViewer.SelectTargetOnClick = true;
@@ -408,7 +408,7 @@ namespace SYNORO.Forms {
 				_userRequestedDisconnect = true;
 				// The alignment is deleted before the link is closed, and the jog and
 				// configuration forms are hidden after.
-				this.MountAlignmentHelper.DeleteAlignment();
+				this._mountAlignmentHelper.DeleteAlignment();
 				SELMENEX.MountService.Disconnect();
 				_jogForm?.Hide();
 				_mountConfigForm?.Hide();
@@ -466,7 +466,7 @@ namespace SYNORO.Forms {
 			}
 
 			var isAligned = SELMENEX.MountService.IsAligned();
-			var isAligning = MountAlignmentHelper.IsAligning;
+			var isAligning = _mountAlignmentHelper.IsAligning;
 			var status = SELMENEX.MountService.LatestStatus;
 
 			// Hand controller or mount may have been disconnected
@@ -478,7 +478,7 @@ namespace SYNORO.Forms {
 
 			// The connection type cannot be changed while connected.
 			radioViaUsb.Enabled = radioViaWifi.Enabled = radioViaHandController.Enabled = !SELMENEX.MountService.IsConnected;
-			buttonASPA.Enabled = isAligned && !MountAlignmentHelper.AspaCompleted && SELMENEX.MountService.PointXP.MountType != PointXPCore.MOUNT_TYPE.ASYNC;
+			buttonASPA.Enabled = isAligned && !_mountAlignmentHelper.AspaCompleted && SELMENEX.MountService.PointXP.MountType != PointXPCore.MOUNT_TYPE.ASYNC;
 			buttonAddStar.Enabled = isAligned;
 			buttonFindTarget.Enabled = isAligned;
 			buttonGotoHome.Enabled = SELMENEX.MountService.IsConnected && SELMENEX.MountService.Info.HasSwitches && isAligned;
@@ -556,8 +556,8 @@ namespace SYNORO.Forms {
 			// Losing the mount mid-alignment ends it and deletes the alignment. The StarSense case
 			// below ends it without calling DeleteAlignment.
 			if (!SELMENEX.MountService.IsConnected && isAligning) {
-				this.MountAlignmentHelper.ForceCloseAlignment();
-				this.MountAlignmentHelper.DeleteAlignment();
+				this._mountAlignmentHelper.ForceCloseAlignment();
+				this._mountAlignmentHelper.DeleteAlignment();
 				var msg = new ThemedMessageBox() {
 					Message = "Communication with mount lost, ending alignment",
 					Caption = "Failure to communicate with mount"
@@ -568,9 +568,9 @@ namespace SYNORO.Forms {
 			}
 			else if (SELMENEX.MountService.IsConnected
 				&& SELMENEX.MountService.StarSenseStatus.connection == StarSenseStatus.CONNECTION.DISCONNECTED
-				&& MountAlignmentHelper.IsAligningWithStarSense)
+				&& _mountAlignmentHelper.IsAligningWithStarSense)
 			{
-				this.MountAlignmentHelper.ForceCloseAlignment();
+				this._mountAlignmentHelper.ForceCloseAlignment();
 				var msg = new ThemedMessageBox() {
 					Message = "Communication with StarSense accessory has been lost, ending alignment",
 					Caption = "Failure to communicate with StarSense"
@@ -783,8 +783,8 @@ namespace SYNORO.Forms {
 			}
 			_findTargetForm.SetTargetRaDec(raDec.Ra.Rads, raDec.Dec.Rads, false);
 
-			if ( MountAlignmentHelper.IsAligning )
-				this.MountAlignmentHelper.SetSelectedTarget( name, raDec );
+			if ( _mountAlignmentHelper.IsAligning )
+				this._mountAlignmentHelper.SetSelectedTarget( name, raDec );
 		}
 
 		/// <summary>
@@ -830,7 +830,7 @@ namespace SYNORO.Forms {
 			var dist = Angle.SphericalDistance( targetRaDec.Ra, targetRaDec.Dec, scopeRa, scopeDec );
 			// The flag is true when the target lies under 4° from the reported scope position. For
 			// example, 2.5° gives true, while exactly 4° or 6° gives false.
-			this.MountAlignmentHelper.RunAddAlignmentReference( targetName, targetRaDec, dist.Degs < 4 );
+			this._mountAlignmentHelper.RunAddAlignmentReference( targetName, targetRaDec, dist.Degs < 4 );
 		}
 
 		/// <summary>
@@ -851,7 +851,7 @@ namespace SYNORO.Forms {
 		private void buttonAlignMount_Click(object sender, EventArgs e) {
 			// Acts on IsAligned, matching the label the refresh timer gives this button.
 			if ( SELMENEX.MountService.IsAligned() ) {
-				this.MountAlignmentHelper.DeleteAlignment();
+				this._mountAlignmentHelper.DeleteAlignment();
 			}
 			else {
 				ShowAlignmentForm();
@@ -1098,7 +1098,7 @@ namespace SYNORO.Forms {
 		}
 
 		private void _LoadPreviousAlignmentModelClicked( object sender, EventArgs e ) {
-			this.MountAlignmentHelper.RunLoadAlignment();
+			this._mountAlignmentHelper.RunLoadAlignment();
 		}
 
 		private void savePointingModelToolStripMenuItem_Click( object sender, EventArgs e ) {
@@ -1200,12 +1200,12 @@ namespace SYNORO.Forms {
 				dlg.ShowDialog();
 			}
 			else
-				this.MountAlignmentHelper.RunAspa();
+				this._mountAlignmentHelper.RunAspa();
 		}
 
 		private void buttonAddStar_Click( object sender, EventArgs e ) {
 			// Passes true when StarSense reports connected.
-			this.MountAlignmentHelper.RunAddAlignmentReference( SELMENEX.MountService.StarSenseStatus.connection == StarSenseStatus.CONNECTION.CONNECTED );
+			this._mountAlignmentHelper.RunAddAlignmentReference( SELMENEX.MountService.StarSenseStatus.connection == StarSenseStatus.CONNECTION.CONNECTED );
 		}
 
 		private void Pwi4DorrovanMainForm_Load( object sender, EventArgs e ) {
@@ -1316,7 +1316,7 @@ namespace SYNORO.Forms {
 		private void centerCalibrateStarSenseToolStripMenuItem_Click( object sender, EventArgs e ) {
 			// The start form is hidden before StarSense calibration begins.
 			this._startAlignForm.Hide();
-			this.MountAlignmentHelper.RunStarSenseCalibrate();
+			this._mountAlignmentHelper.RunStarSenseCalibrate();
 		}
 
 		private void buttonSaveAlignment_Click( object sender, EventArgs e ) {
@@ -1337,7 +1337,7 @@ namespace SYNORO.Forms {
 
 		private void buttonCalibrateStarSense_Click( object sender, EventArgs e ) {
 			_startAlignForm.Hide();
-			this.MountAlignmentHelper.RunStarSenseCalibrate();
+			this._mountAlignmentHelper.RunStarSenseCalibrate();
 		}
 
 		private void buttonParkMount_Click( object sender, EventArgs e ) {
