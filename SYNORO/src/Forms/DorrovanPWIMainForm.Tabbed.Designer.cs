@@ -360,35 +360,35 @@ namespace SYNORO.Forms {
 			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
 			this.toolStripMenuItem2.Size = new System.Drawing.Size(99, 22);
 			this.toolStripMenuItem2.Text = "2";
-			this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.toolStripMenuItem2.Click += new System.EventHandler(this.maxDisplayedStarMagnitudeMenuItem_Click);
 			// 
 			// toolStripMenuItem3
 			// 
 			this.toolStripMenuItem3.Name = "toolStripMenuItem3";
 			this.toolStripMenuItem3.Size = new System.Drawing.Size(99, 22);
 			this.toolStripMenuItem3.Text = "4";
-			this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.toolStripMenuItem3.Click += new System.EventHandler(this.maxDisplayedStarMagnitudeMenuItem_Click);
 			// 
 			// toolStripMenuItem4
 			// 
 			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
 			this.toolStripMenuItem4.Size = new System.Drawing.Size(99, 22);
 			this.toolStripMenuItem4.Text = "6";
-			this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.toolStripMenuItem4.Click += new System.EventHandler(this.maxDisplayedStarMagnitudeMenuItem_Click);
 			// 
 			// toolStripMenuItem5
 			// 
 			this.toolStripMenuItem5.Name = "toolStripMenuItem5";
 			this.toolStripMenuItem5.Size = new System.Drawing.Size(99, 22);
 			this.toolStripMenuItem5.Text = "8";
-			this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.toolStripMenuItem5.Click += new System.EventHandler(this.maxDisplayedStarMagnitudeMenuItem_Click);
 			// 
 			// unlimitedToolStripMenuItem
 			// 
 			this.unlimitedToolStripMenuItem.Name = "unlimitedToolStripMenuItem";
 			this.unlimitedToolStripMenuItem.Size = new System.Drawing.Size(99, 22);
 			this.unlimitedToolStripMenuItem.Text = "Max";
-			this.unlimitedToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.unlimitedToolStripMenuItem.Click += new System.EventHandler(this.maxDisplayedStarMagnitudeMenuItem_Click);
 			// 
 			// checkNetworktimeToolStripMenuItem
 			// 

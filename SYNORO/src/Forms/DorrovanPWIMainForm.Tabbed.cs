@@ -1363,7 +1363,7 @@ namespace SYNORO.Forms {
 			}
 		}
 
-		private void toolStripMenuItem2_Click(object sender, EventArgs e) {
+		private void maxDisplayedStarMagnitudeMenuItem_Click(object sender, EventArgs e) {
 			if (sender.ToString() == "Max")
 				skyViewer.SetMaxMagnitude(100.0);
 			else
