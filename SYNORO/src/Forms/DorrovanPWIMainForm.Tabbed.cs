@@ -1190,7 +1190,7 @@ namespace SYNORO.Forms {
 
 		private void buttonASPA_Click( object sender, EventArgs e ) {
 			// Check quality first
-			if ( ( int  ) SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality < 4 ) {
+			if ( SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality < MountAlignmentStatus.StatusItem.QUALITY.GOOD ) {
 				var dlg = new ThemedMessageBox() {
 					Message = "The All-Star Polar Alignment routine requires more alignment data. Please add more alignment references to your mount model.",
 					Caption = "Cannot perform ASPA"
