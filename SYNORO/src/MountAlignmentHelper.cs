@@ -10,6 +10,7 @@ using SYNORO.Controls;
 using SYNORO.Controls.AlignmentPanels;
 using SYNORO.Forms;
 using PWLibForms.Forms;
+using MountTypes = PWI4Core.Services.Mount.AlignmentModelXpExtendedInfo.MountTypes;
 
 namespace SYNORO {
     public class MountAlignmentHelper {
@@ -159,11 +160,11 @@ namespace SYNORO {
             _alignView.SetView("Would you like to park your mount in the current position or use your previous park position?");
             _alignView.SetLeftButton("Here", () => {
                 SELMENEX.Mount.ParkHere();
-                ParkSetRight();
+                _WaitForPark();
             });
             _alignView.SetRightButton("Previous", () => {
                 SELMENEX.Mount.ParkPrevious();
-                ParkSetRight();
+                _WaitForPark();
             });
             _alignView.SetSlewControlValid(false);
         }
@@ -320,8 +321,7 @@ namespace SYNORO {
             if(!this.AlignmentComplete) {
                 // A motor offset quality of 0 means there is no usable model. The mount is then
                 // marked unaligned and stopped instead of starting to track.
-                int quality = (int)SELMENEX.MountAlignmentStatus.MotorOffsetStatus.Quality;
-                if(quality != 0) {
+                if(SELMENEX.MountAlignmentStatus.MotorOffsetStatus.Quality != MountAlignmentStatus.StatusItem.QUALITY.BAD) {
                     SELMENEX.Mount.SetAligned(true);
                     SELMENEX.Mount.StartTrackingAndWait();
                     this.AlignmentComplete = true;
@@ -331,7 +331,7 @@ namespace SYNORO {
                     // mounts), only while AspaCompleted is false, only when polar quality is at
                     // least 4, and only if either axis is off by more than 0.2 degrees (about
                     // 0.00349 rad).
-                    if(SELMENEX.Mount.PointXP.MountType != 0 && !AspaCompleted && (int)SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= 4 &&
+                    if(SELMENEX.Mount.PointXP.MountType != MountTypes.Fork && !AspaCompleted && SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= MountAlignmentStatus.StatusItem.QUALITY.GOOD &&
                         (Math.Abs(alt) > MathUtil.DegsToRads(0.2) || Math.Abs(az) > MathUtil.DegsToRads(0.2))) {
                         showAspaOption = true;
                     }
@@ -456,10 +456,10 @@ namespace SYNORO {
         /// whatever points were gathered.
         /// </summary>
         private void _StarSenseRunAllPoints(List<AltAz> locations) {
-            Action runAll = null;
+            Action cancelCapture = null;
             Random rand = new Random((int)DateTime.Now.Ticks);
             Queue<ImageLocation> imageLocations = new Queue<ImageLocation>();
-            locations.ForEach(raDec => imageLocations.Enqueue(new ImageLocation { location = raDec, attemptsRemaining = 3, hasSolved = false }));
+            locations.ForEach(altAz => imageLocations.Enqueue(new ImageLocation { location = altAz, attemptsRemaining = 3, hasSolved = false }));
             Action gotoNextAndMonitor = null;
             gotoNextAndMonitor = () => {
                 // The locations list must not be empty. Dequeue on an empty queue throws
@@ -483,7 +483,7 @@ namespace SYNORO {
                         // The cancel action is built once, on the first completed slew, and is
                         // then reused for every later capture. It halts StarSense before ending
                         // the alignment.
-                        runAll = runAll ?? (() => {
+                        cancelCapture = cancelCapture ?? (() => {
                             SELMENEX.StarSense.Halt();
                             _EndAlignment();
                         });
@@ -499,7 +499,7 @@ namespace SYNORO {
                             } else {
                                 _EndAlignment();
                             }
-                        }, runAll);
+                        }, cancelCapture);
                     } else if(SELMENEX.Mount.IsLastSlewAborted) {
                         _EndAlignment();
                     }
@@ -642,7 +642,7 @@ namespace SYNORO {
                 _alignView.SetLeftButton("Ready", () => {
                     // MountType 1 here and 0 in the alt-az branch are the values _EndAlignment
                     // tests to decide whether ASPA can be offered.
-                    SELMENEX.Mount.PointXP.MountType = 1;
+                    SELMENEX.Mount.PointXP.MountType = MountTypes.Wedge;
                     SELMENEX.Mount.PointXP.EnableTermsForEquatorial();
                     SELMENEX.Mount.SetEncodersAndWait(MathUtil.DegsToRads(180), MathUtil.DegsToRads(0));
                     SELMENEX.Mount.StartTrackingAndWait();
@@ -656,7 +656,7 @@ namespace SYNORO {
                 _alignView.SetView("In order to begin the alignment with your alt-az mount, please point your telescope approximately towards the Northern horizon.");
                 _alignView.SetRightButton("Cancel", () => _EndAlignment());
                 _alignView.SetLeftButton("Ready", () => {
-                    SELMENEX.Mount.PointXP.MountType = 0;
+                    SELMENEX.Mount.PointXP.MountType = MountTypes.Fork;
                     SELMENEX.Mount.PointXP.EnableTermsForAltAz();
                     SELMENEX.Mount.SetEncodersAndWait(MathUtil.DegsToRads(0), MathUtil.DegsToRads(0));
                     SELMENEX.Mount.StartTrackingAndWait();
@@ -691,7 +691,7 @@ namespace SYNORO {
             this.IsAligning = false;
         }
 
-        private void ParkSetRight() {
+        private void _WaitForPark() {
             _alignView.Reset();
             _alignView.SetTitle("Parking mount");
             _alignView.SetRightButton("Cancel", () => _ParkCancel());
