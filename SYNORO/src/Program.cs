@@ -23,9 +23,9 @@ namespace SYNORO
         {
             // Dependencies are resolved from this archive, so the resolver must be registered
             // before any of their types is needed.
-            var daaLoader = new EncodeAssemblies.AssemblyArchiveLoader("app.eaa");
+            var archiveLoader = new EncodeAssemblies.AssemblyArchiveLoader("app.eaa");
 
-            daaLoader.RegisterAssemblyResolver();
+            archiveLoader.RegisterAssemblyResolver();
 
             // In a separate method because the JIT loads a method's referenced types before
             // running it; RealMain is compiled only after the resolver exists.
@@ -99,7 +99,7 @@ namespace SYNORO
         {
             // The report gets its own thread and message loop. Join blocks until it closes, then
             // the process exits with code 1.
-            Thread CrashReportThread = new Thread(
+            Thread crashReportThread = new Thread(
                 new ThreadStart(
                     delegate()
                     {
@@ -110,8 +110,8 @@ namespace SYNORO
                     )
                 );
 
-            CrashReportThread.Start();
-            CrashReportThread.Join();
+            crashReportThread.Start();
+            crashReportThread.Join();
 
             Environment.Exit(1);
 
