@@ -111,7 +111,7 @@ namespace SYNORO.Forms
         /// </summary>
         private HotKeyForm _hotKeyForm;
 
-        private FancyVerticalFlowControl fvfc;
+        private FancyVerticalFlowControl _popUpMenu;
 
         private Label labelFocusPosition;
 
@@ -1626,8 +1626,8 @@ namespace SYNORO.Forms
             Button b = _CreatePopUpListNoCloseButton(text, onClick);
 
             // Destroy the main control - causes the pop-up menu to close
-            b.Click += (o, e) => fvfc.Dispose();
-            // Disposing fvfc closes the whole pop-up menu. The NoClose variants keep it open for
+            b.Click += (o, e) => _popUpMenu.Dispose();
+            // Disposing _popUpMenu closes the whole pop-up menu. The NoClose variants keep it open for
             // repeated use, such as Stop Mount, focuser moves and Show All Sky.
             return b;
         }
@@ -1699,29 +1699,29 @@ namespace SYNORO.Forms
             // state at that moment. Only one pop-up exists at a time.
             c.MouseEnter += (o, e) =>
             {
-                if(fvfc != null)
-                    fvfc.Dispose();
+                if(_popUpMenu != null)
+                    _popUpMenu.Dispose();
 
                 // The pop-up opens 2 px right of the label. For example, 0 + 170 + 2 puts it at x
                 // = 172.
-                fvfc = new FancyVerticalFlowControl(getMountMenuItems(c))
+                _popUpMenu = new FancyVerticalFlowControl(getMountMenuItems(c))
                 {
                     Location = new Point(c.Location.X + c.Width + 2, panelLeftBar.Location.Y + c.Location.Y),
                     Parent = this
                 };
                 // The height cap keeps the pop-up 50 px above the form bottom. For a 682 px form
                 // and a label at y = 73, that is 559 px.
-                fvfc.MaximumSize = new Size(10000, Height - fvfc.Location.Y - 50);
-                fvfc.BringToFront();
+                _popUpMenu.MaximumSize = new Size(10000, Height - _popUpMenu.Location.Y - 50);
+                _popUpMenu.BringToFront();
 
-                fvfc.BackColor = SelmenexUI.Secondary;
+                _popUpMenu.BackColor = SelmenexUI.Secondary;
                 // Locked while the cursor is on the menu label, and unlocked when it leaves.
-                fvfc.SetLocked(true);
+                _popUpMenu.SetLocked(true);
             };
 
             c.MouseLeave += (o, e) =>
             {
-                fvfc.SetLocked(false);
+                _popUpMenu.SetLocked(false);
             };
         }
 
@@ -1934,7 +1934,7 @@ namespace SYNORO.Forms
             if (!_pinLeftBar)
             {
                 // The bar stays out while the cursor is over it or a pop-up menu exists.
-                if (p.X < panelLeftBar.Width || fvfc is object && !fvfc.IsDisposed)
+                if (p.X < panelLeftBar.Width || _popUpMenu != null && !_popUpMenu.IsDisposed)
                     step = 25;
                 else
                     step = -25;

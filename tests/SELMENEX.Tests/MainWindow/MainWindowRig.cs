@@ -44,7 +44,7 @@ namespace SELMENEX.Tests.MainWindow
         {
             Control label = Field<Control>(form, labelName);
             typeof(Control).GetMethod("OnMouseEnter", Private).Invoke(label, new object[] { EventArgs.Empty });
-            Control popUp = Field<Control>(form, "fvfc");
+            Control popUp = Field<Control>(form, "_popUpMenu");
             return All(popUp).ToList();
         }
 
