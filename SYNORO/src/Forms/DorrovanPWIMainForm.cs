@@ -1704,7 +1704,7 @@ namespace SYNORO.Forms
 
                 // The pop-up opens 2 px right of the label. For example, 0 + 170 + 2 puts it at x
                 // = 172.
-                _popUpMenu = new FancyVerticalFlowControl(getMountMenuItems(c))
+                _popUpMenu = new FancyVerticalFlowControl(_GetMenuItems(c))
                 {
                     Location = new Point(c.Location.X + c.Width + 2, panelLeftBar.Location.Y + c.Location.Y),
                     Parent = this
@@ -1725,9 +1725,9 @@ namespace SYNORO.Forms
             };
         }
 
-        private List<Control> getMountMenuItems(Control c)
+        private List<Control> _GetMenuItems(Control c)
         {
-                List<Control> pwi4_items = new List<Control>();
+            List<Control> items = new List<Control>();
 
             if (c.Equals(labelConnect))
             {
@@ -1735,49 +1735,49 @@ namespace SYNORO.Forms
                 // connected offers Disconnect, and searching offers Cancel.
                 if (SELMENEX.Connection.Status == ConnectionStatus.Disconnected)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Mount USB", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Usb)));
-                    pwi4_items.Add(_CreatePopUpListButton("Hand Controller", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Ip)));
-                    pwi4_items.Add(_CreatePopUpListButton("WiFi", _ConnectViaWifi));
+                    items.Add(_CreatePopUpListButton("Mount USB", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Usb)));
+                    items.Add(_CreatePopUpListButton("Hand Controller", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Ip)));
+                    items.Add(_CreatePopUpListButton("WiFi", _ConnectViaWifi));
                 }
                 else if (SELMENEX.Connection.Status == ConnectionStatus.Connected)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Disconnect", _Disconnect));
+                    items.Add(_CreatePopUpListButton("Disconnect", _Disconnect));
                 }
                 else if (SELMENEX.Connection.Status == ConnectionStatus.Searching)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Cancel", SELMENEX.Connection.Disconnect));
+                    items.Add(_CreatePopUpListButton("Cancel", SELMENEX.Connection.Disconnect));
                 }
             }
             else if (c.Equals(labelFindTargets))
             {
-                pwi4_items.Add(_CreatePopUpListButton("Local Database", _ShowFindTargetsForm));
-                pwi4_items.Add(_CreatePopUpListButton("SIMBAD Online", _ShowFindTargetsOnlineForm));
-                pwi4_items.Add(_CreatePopUpListButton("GoTo RA/Dec", _ShowGoToRaDecForm));
+                items.Add(_CreatePopUpListButton("Local Database", _ShowFindTargetsForm));
+                items.Add(_CreatePopUpListButton("SIMBAD Online", _ShowFindTargetsOnlineForm));
+                items.Add(_CreatePopUpListButton("GoTo RA/Dec", _ShowGoToRaDecForm));
             }
             else if (c.Equals(labelAlignment))
             {
                 if(SELMENEX.Mount.IsAligned())
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("View Pointing Model", _viewPointingModel));
+                    items.Add(_CreatePopUpListButton("View Pointing Model", _viewPointingModel));
                     // ASPA is offered only until it has completed, and never for fork mounts.
                     if (!_mountAlignmentHelper.AspaCompleted && SELMENEX.Mount.PointXP.MountType != Services.Mount.AlignmentModelXpExtendedInfo.MountTypes.Fork)
-                        pwi4_items.Add(_CreatePopUpListButton("Perform ASPA", _performAspa));
-                    pwi4_items.Add(_CreatePopUpListButton("Add Reference(s)", () => _BeginAlignment(Services.Mount.AlignmentTypes.Add)));
-                    pwi4_items.Add(_CreatePopUpListButton("Sync on Object", () => _BeginAlignment(Services.Mount.AlignmentTypes.Sync)));
-                    pwi4_items.Add(_CreatePopUpListButton("Save Alignment", _SaveAlignment));
-                    pwi4_items.Add(_CreatePopUpListButton("Save Alignment and Park Mount", () => _BeginAlignment(Services.Mount.AlignmentTypes.Park)));
-                    pwi4_items.Add(_CreatePopUpListButton("Delete Alignment", () => _mountAlignmentHelper.DeleteAlignment()));
+                        items.Add(_CreatePopUpListButton("Perform ASPA", _performAspa));
+                    items.Add(_CreatePopUpListButton("Add Reference(s)", () => _BeginAlignment(Services.Mount.AlignmentTypes.Add)));
+                    items.Add(_CreatePopUpListButton("Sync on Object", () => _BeginAlignment(Services.Mount.AlignmentTypes.Sync)));
+                    items.Add(_CreatePopUpListButton("Save Alignment", _SaveAlignment));
+                    items.Add(_CreatePopUpListButton("Save Alignment and Park Mount", () => _BeginAlignment(Services.Mount.AlignmentTypes.Park)));
+                    items.Add(_CreatePopUpListButton("Delete Alignment", () => _mountAlignmentHelper.DeleteAlignment()));
                 }
                 else
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Perform Alignment", () => ShowAlignmentForm()));
+                    items.Add(_CreatePopUpListButton("Perform Alignment", () => ShowAlignmentForm()));
                 }
             }
             else if (c.Equals(labelMountControls))
             {
                 Label mountName = _CreatePopUpListLabel(SELMENEX.Mount.Info.Name.ToUpper());
                 mountName.Font = new Font("Futura", 12f, FontStyle.Bold);
-                pwi4_items.Add(mountName);
+                items.Add(mountName);
 
 
                 if (SELMENEX.Mount.Info.HasBattery)
@@ -1797,23 +1797,23 @@ namespace SYNORO.Forms
                             batteryInfo.ForeColor = Color.LightGreen;
                             break;
                     }
-                    pwi4_items.Add(batteryInfo);
+                    items.Add(batteryInfo);
                 }
 
                 // Stop does not close the menu, so it stays available during a slew.
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Stop Mount", () => SELMENEX.Mount.Stop()));
+                items.Add(_CreatePopUpListNoCloseButton("Stop Mount", () => SELMENEX.Mount.Stop()));
 
-                pwi4_items.Add(_CreatePopUpListButton("Slew Controls", () => _CheckOpenForm(ref _jogForm, new JogForm(), true)));
+                items.Add(_CreatePopUpListButton("Slew Controls", () => _CheckOpenForm(ref _jogForm, new JogForm(), true)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Configure Mount", () => _CheckOpenForm(ref _mountConfigForm, new MountConfigurationForm(), false)));
+                items.Add(_CreatePopUpListButton("Configure Mount", () => _CheckOpenForm(ref _mountConfigForm, new MountConfigurationForm(), false)));
 
                 // PEC training needs PEC support and an aligned mount.
                 if (SELMENEX.Mount.Info.HasPec && SELMENEX.Mount.IsAligned())
-                    pwi4_items.Add(_CreatePopUpListButton("Train PEC", () => _CheckOpenForm(ref _pecTrainingForm, new PecTrainingForm(), false)));
+                    items.Add(_CreatePopUpListButton("Train PEC", () => _CheckOpenForm(ref _pecTrainingForm, new PecTrainingForm(), false)));
 
                 if (SELMENEX.Mount.Info.HasSwitches)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Goto Home",
+                    items.Add(_CreatePopUpListButton("Goto Home",
                         () =>
                         {
                             _homingForm = new HomingStatusForm();
@@ -1825,9 +1825,9 @@ namespace SYNORO.Forms
                 if (SELMENEX.Mount.IsAligned())
                 {
                     if(SELMENEX.Mount.TrackingEnabled)
-                        pwi4_items.Add(_CreatePopUpListButton("Disable Tracking", () => SELMENEX.Mount.StopTracking()));
+                        items.Add(_CreatePopUpListButton("Disable Tracking", () => SELMENEX.Mount.StopTracking()));
                     else
-                        pwi4_items.Add(_CreatePopUpListButton("Enable Tracking", () => SELMENEX.Mount.StartTrackingAndWait()));
+                        items.Add(_CreatePopUpListButton("Enable Tracking", () => SELMENEX.Mount.StartTrackingAndWait()));
                 }
             }
             else if (c.Equals(labelFocuser))
@@ -1835,71 +1835,71 @@ namespace SYNORO.Forms
                 // The label is replaced on every hover, and timerRefresh_Tick writes the position
                 // into the latest one.
                 labelFocusPosition = this._CreatePopUpListLabel("Position: " + SELMENEX.Focuser.Position);
-                pwi4_items.Add(labelFocusPosition);
+                items.Add(labelFocusPosition);
 
                 // Pressing moves at speed 3, and releasing sends speed 0.
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Move In", () => SELMENEX.Focuser.MoveIn(3), () => SELMENEX.Focuser.MoveIn(0)));
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Move Out", () => SELMENEX.Focuser.MoveOut(3), () => SELMENEX.Focuser.MoveIn(0)));
+                items.Add(_CreatePopUpListNoCloseButton("Move In", () => SELMENEX.Focuser.MoveIn(3), () => SELMENEX.Focuser.MoveIn(0)));
+                items.Add(_CreatePopUpListNoCloseButton("Move Out", () => SELMENEX.Focuser.MoveOut(3), () => SELMENEX.Focuser.MoveIn(0)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Control Panel", () => _CheckOpenForm(ref _focuserControlsForm, new FocuserControlsForm(), true)));
+                items.Add(_CreatePopUpListButton("Control Panel", () => _CheckOpenForm(ref _focuserControlsForm, new FocuserControlsForm(), true)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Calibration", () => _CheckOpenForm(ref _focuserCalibrationForm, new FocuserCalibrationForm(), false)));
+                items.Add(_CreatePopUpListButton("Calibration", () => _CheckOpenForm(ref _focuserCalibrationForm, new FocuserCalibrationForm(), false)));
             }
             else if (c.Equals(labelStarsense))
             {
-                pwi4_items.Add(_CreatePopUpListLabel("Center x: " + SELMENEX.StarSense.Status.xCentroid + ", y: " + SELMENEX.StarSense.Status.yCentroid));
+                items.Add(_CreatePopUpListLabel("Center x: " + SELMENEX.StarSense.Status.xCentroid + ", y: " + SELMENEX.StarSense.Status.yCentroid));
    
-                pwi4_items.Add(_CreatePopUpListButton("Center Calibration", () => _BeginAlignment(Services.Mount.AlignmentTypes.StarSenseCalibrate)));
-                pwi4_items.Add(_CreatePopUpListButton("User Auto-Align Creation Tool", _CreateUserAutoAlign));
+                items.Add(_CreatePopUpListButton("Center Calibration", () => _BeginAlignment(Services.Mount.AlignmentTypes.StarSenseCalibrate)));
+                items.Add(_CreatePopUpListButton("User Auto-Align Creation Tool", _CreateUserAutoAlign));
             }
             else if (c.Equals(labelGps))
             {
-                pwi4_items.Add(_CreatePopUpListLabel(SELMENEX.Gps.HasLock ? "Position Locked" : "Scaning..."));
+                items.Add(_CreatePopUpListLabel(SELMENEX.Gps.HasLock ? "Position Locked" : "Scaning..."));
 
                 if (SELMENEX.Gps.HasLock)
                 {
-                    pwi4_items.Add(_CreatePopUpListLabel("Latitude: " + Angle.FromDegs(SELMENEX.Gps.LatitudeDeg).ToDms()));
-                    pwi4_items.Add(_CreatePopUpListLabel("Longitude: " + Angle.FromDegs(SELMENEX.Gps.LongitudeDeg).ToDms()));
+                    items.Add(_CreatePopUpListLabel("Latitude: " + Angle.FromDegs(SELMENEX.Gps.LatitudeDeg).ToDms()));
+                    items.Add(_CreatePopUpListLabel("Longitude: " + Angle.FromDegs(SELMENEX.Gps.LongitudeDeg).ToDms()));
                 }
             }
             else if (c.Equals(labelSkyViewer))
             {
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Show All Sky", () => skyViewer.ShowAllSky()));
+                items.Add(_CreatePopUpListNoCloseButton("Show All Sky", () => skyViewer.ShowAllSky()));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
 
                 // This only changes the setting, and timerRefresh_Tick applies it on its next
                 // tick.
-                pwi4_items.Add(_CreatePopUPListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
+                items.Add(_CreatePopUPListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
 
                 // The slider allows magnitudes 3 to 16, and the value is stored as an int on
                 // close.
-                pwi4_items.Add(_CreatePopUpListSlider("Faintest Mag", 3, 16, 1, (int)skyViewer.FaintestMag, v => { skyViewer.FaintestMag = v; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListSlider("Faintest Mag", 3, 16, 1, (int)skyViewer.FaintestMag, v => { skyViewer.FaintestMag = v; skyViewer.Invalidate(); }));
             }
             else if (c.Equals(labelHelp))
             {
-                pwi4_items.Add(_CreatePopUpListButton("Pointing Model Help", _ShowPointingModelHelp));
-                pwi4_items.Add(_CreatePopUpListButton("SELMENEX Manual", () =>  Process.Start(Paths.DorrovanPwi.UserManualFilePath)));
-                pwi4_items.Add(_CreatePopUpListButton("Version History", _showVersionHistoryForm));
-                pwi4_items.Add(_CreatePopUpListButton("About", _showHelpForm));
+                items.Add(_CreatePopUpListButton("Pointing Model Help", _ShowPointingModelHelp));
+                items.Add(_CreatePopUpListButton("SELMENEX Manual", () =>  Process.Start(Paths.DorrovanPwi.UserManualFilePath)));
+                items.Add(_CreatePopUpListButton("Version History", _showVersionHistoryForm));
+                items.Add(_CreatePopUpListButton("About", _showHelpForm));
             }
             else if (c.Equals(labelUtilities))
             {
@@ -1908,19 +1908,19 @@ namespace SYNORO.Forms
                 if (SELMENEX.Connection.Status == ConnectionStatus.Connected)
                 {
                     if(SELMENEX.Connection.StarSenseStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect StarSense", () => SELMENEX.Connection.SearchForStarSense()));
+                        items.Add(_CreatePopUpListButton("Connect StarSense", () => SELMENEX.Connection.SearchForStarSense()));
                     if (SELMENEX.Connection.FocuserStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect Focuser", () => SELMENEX.Connection.SearchForFocuser()));
+                        items.Add(_CreatePopUpListButton("Connect Focuser", () => SELMENEX.Connection.SearchForFocuser()));
                     if (SELMENEX.Connection.GpsStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect GPS", () => SELMENEX.Connection.SearchForGps()));
+                        items.Add(_CreatePopUpListButton("Connect GPS", () => SELMENEX.Connection.SearchForGps()));
                 }
 
-                pwi4_items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGampadConfig));
-                pwi4_items.Add(_CreatePopUpListButton("WiFi WLAN Config...", _ConfigureWlan));
-                pwi4_items.Add(_CreatePopUpListButton("Hot Keys", () => _CheckOpenForm(ref _hotKeyForm, new HotKeyForm(SelmenexHotKeys.GetHotKeys()), false)));
+                items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGampadConfig));
+                items.Add(_CreatePopUpListButton("WiFi WLAN Config...", _ConfigureWlan));
+                items.Add(_CreatePopUpListButton("Hot Keys", () => _CheckOpenForm(ref _hotKeyForm, new HotKeyForm(SelmenexHotKeys.GetHotKeys()), false)));
             }
 
-            return pwi4_items;
+            return items;
         }
 
         private void _updateLeftBar()
