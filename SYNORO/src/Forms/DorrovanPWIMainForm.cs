@@ -654,21 +654,21 @@ namespace SYNORO.Forms
         private void _CreateUserAutoAlign()
         {
             // Ask the user to create an autoalign file
-            StarSenseAutoAlignConfig _sueAutoAlign = new StarSenseAutoAlignConfig();
-            if (_sueAutoAlign.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            StarSenseAutoAlignConfig configForm = new StarSenseAutoAlignConfig();
+            if (configForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                List<AltAz> aaPoints = _sueAutoAlign.GetSelectedPoints();
+                List<AltAz> aaPoints = configForm.GetSelectedPoints();
 
                 // Ask the user where to save the file
-                SaveFileDialog _saveDialog = new SaveFileDialog();
-                _saveDialog.Filter = "sua files (*.sua)|*.sua|All files (*.*)|*.*";
+                SaveFileDialog saveDialog = new SaveFileDialog();
+                saveDialog.Filter = "sua files (*.sua)|*.sua|All files (*.*)|*.*";
 
-                if (_saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (!_saveDialog.FileName.Contains(".sua"))
-                        _saveDialog.FileName += ".sua";
+                    if (!saveDialog.FileName.Contains(".sua"))
+                        saveDialog.FileName += ".sua";
 
-                    StarSenseUserAutoAlignFile.SaveFile(_saveDialog.FileName, aaPoints);
+                    StarSenseUserAutoAlignFile.SaveFile(saveDialog.FileName, aaPoints);
                 }
             }
         }
@@ -758,8 +758,8 @@ namespace SYNORO.Forms
                 // Pluralize picks the word by count, for example 1 gives "1 point" and 3 gives "3
                 // points".
                 int numCalPoints = m.PointXP.NumCalPoints;
-                var paraFormat = StringUtil.Pluralize(numCalPoints, "point", "points");
-                dataFieldPointingModel.Value = numCalPoints + " " + paraFormat;
+                var pointsWord = StringUtil.Pluralize(numCalPoints, "point", "points");
+                dataFieldPointingModel.Value = numCalPoints + " " + pointsWord;
 
                 if (SELMENEX.Settings.SkyViewerAlignRefs || _mountAlignmentHelper.IsAligning)
                 {
@@ -864,8 +864,8 @@ namespace SYNORO.Forms
 
                 foreach (Control c in flowLayoutPanelAlignOptions.Controls)
                 {
-                    const string sensestar = "StarSense";
-                    if (c.Text.Contains(sensestar))
+                    const string starSenseText = "StarSense";
+                    if (c.Text.Contains(starSenseText))
                         toRemove.Add(c);
                 }
 
@@ -1330,10 +1330,10 @@ namespace SYNORO.Forms
         private void _ShowGampadConfig()
         {
             // 'Test' driver for the configured user index.  We pass it to the form so we don't have to test twice
-            bool enabled = XInput.Gamepads.GetGamepadByXInputIndex(SELMENEX.Settings.UserIndex, out XInput.Gamepad gp);
+            bool found = XInput.Gamepads.GetGamepadByXInputIndex(SELMENEX.Settings.UserIndex, out XInput.Gamepad gp);
             // False means no gamepad driver was found for the configured index, so the form is not
             // opened.
-            if (enabled)
+            if (found)
             {
                 var form = new GamepadForms.SelmenexForms.GamepadConfigForm(gp);
                 form.Show();
@@ -1441,8 +1441,8 @@ namespace SYNORO.Forms
             // The handle is taken on the calling thread, so the caller gets it before the box
             // exists. The dictionary itself is touched only inside DoInvoke on the UI thread, so
             // it needs no lock.
-            int hndl = handles.IncrementAndGet();
-            handle = hndl;
+            int newHandle = handles.IncrementAndGet();
+            handle = newHandle;
             DoInvoke(() =>
             {
                 var msgBox = new ThemedMessageBox()
@@ -1455,7 +1455,7 @@ namespace SYNORO.Forms
                 msgBox.StartPosition = FormStartPosition.CenterParent;
                 // Handles come from an increment, so each one is new. A repeated key would make
                 // Add throw.
-                notifications.Add(hndl, msgBox);
+                notifications.Add(newHandle, msgBox);
                 msgBox.Show();
             });
         }
@@ -2176,13 +2176,13 @@ namespace SYNORO.Forms
 
         public void SetView(Control c)
         {
-            Control c1;
+            Control oldView;
             // Row 1 is the step-content cell. The previous view is removed but not disposed, so
             // its owner may reuse it.
-            c1 = tableLayoutPanelAlignStep.GetControlFromPosition(0, 1);
+            oldView = tableLayoutPanelAlignStep.GetControlFromPosition(0, 1);
 
-            if (c1 != null)
-                tableLayoutPanelAlignStep.Controls.Remove(c1);
+            if (oldView != null)
+                tableLayoutPanelAlignStep.Controls.Remove(oldView);
 
             if (c != null)
             {
