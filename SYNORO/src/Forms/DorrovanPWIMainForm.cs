@@ -562,12 +562,12 @@ namespace SYNORO.Forms
                 f.Close();
         }
 
-        private void _showHelpForm()
+        private void _showAboutForm()
         {
-            using (AboutForm helpForm = new AboutForm())
+            using (AboutForm aboutForm = new AboutForm())
             {
-                helpForm.StartPosition = FormStartPosition.CenterParent;
-                helpForm.ShowDialog();
+                aboutForm.StartPosition = FormStartPosition.CenterParent;
+                aboutForm.ShowDialog();
             }
         }
 
@@ -1327,7 +1327,7 @@ namespace SYNORO.Forms
         /// <summary>
         /// Show the gamepad configuration form
         /// </summary>
-        private void _ShowGampadConfig()
+        private void _ShowGamepadConfig()
         {
             // 'Test' driver for the configured user index.  We pass it to the form so we don't have to test twice
             bool found = XInput.Gamepads.GetGamepadByXInputIndex(SELMENEX.Settings.UserIndex, out XInput.Gamepad gp);
@@ -1679,7 +1679,7 @@ namespace SYNORO.Forms
             return b;
         }
 
-        private CheckBox _CreatePopUPListCheckbox(string text, bool isChecked, Action<bool> checkChanged)
+        private CheckBox _CreatePopUpListCheckbox(string text, bool isChecked, Action<bool> checkChanged)
         {
             CheckBox cbx = new CheckBox();
             _StyleSelectable(cbx);
@@ -1866,29 +1866,29 @@ namespace SYNORO.Forms
             {
                 items.Add(_CreatePopUpListNoCloseButton("Show All Sky", () => skyViewer.ShowAllSky()));
 
-                items.Add(_CreatePopUPListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
 
                 // This only changes the setting, and timerRefresh_Tick applies it on its next
                 // tick.
-                items.Add(_CreatePopUPListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
+                items.Add(_CreatePopUpListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
 
-                items.Add(_CreatePopUPListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
 
-                items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
 
                 // The slider allows magnitudes 3 to 16, and the value is stored as an int on
                 // close.
@@ -1899,7 +1899,7 @@ namespace SYNORO.Forms
                 items.Add(_CreatePopUpListButton("Pointing Model Help", _ShowPointingModelHelp));
                 items.Add(_CreatePopUpListButton("SELMENEX Manual", () =>  Process.Start(Paths.DorrovanPwi.UserManualFilePath)));
                 items.Add(_CreatePopUpListButton("Version History", _showVersionHistoryForm));
-                items.Add(_CreatePopUpListButton("About", _showHelpForm));
+                items.Add(_CreatePopUpListButton("About", _showAboutForm));
             }
             else if (c.Equals(labelUtilities))
             {
@@ -1915,7 +1915,7 @@ namespace SYNORO.Forms
                         items.Add(_CreatePopUpListButton("Connect GPS", () => SELMENEX.Connection.SearchForGps()));
                 }
 
-                items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGampadConfig));
+                items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGamepadConfig));
                 items.Add(_CreatePopUpListButton("WiFi WLAN Config...", _ConfigureWlan));
                 items.Add(_CreatePopUpListButton("Hot Keys", () => _CheckOpenForm(ref _hotKeyForm, new HotKeyForm(SelmenexHotKeys.GetHotKeys()), false)));
             }
