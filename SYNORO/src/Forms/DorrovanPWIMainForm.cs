@@ -1469,11 +1469,8 @@ namespace SYNORO.Forms
         {
             DoInvoke(() =>
             {
-                ThemedMessageBox msgBox;
                 // Unknown or already destroyed handles are ignored.
-                bool hasMsgBox = notifications.TryGetValue(handle, out msgBox);
-
-                if (hasMsgBox)
+                if (notifications.TryGetValue(handle, out ThemedMessageBox msgBox))
                 {
                     msgBox.Message = message;
                 }
@@ -1503,10 +1500,7 @@ namespace SYNORO.Forms
         {
             DoInvoke(() =>
             {
-                ThemedMessageBox msgBox;
-                bool hasMsgBox = notifications.TryGetValue(handle, out msgBox);
-
-                if (hasMsgBox)
+                if (notifications.TryGetValue(handle, out ThemedMessageBox msgBox))
                 {
                     // A failing Close is swallowed. Dispose and removal from the dictionary still
                     // run, so the handle becomes unknown either way.
@@ -1634,7 +1628,7 @@ namespace SYNORO.Forms
 
         private Label _CreatePopUpListLabel(string text)
         {
-            Label l = new Label()
+            return new Label()
             {
                 Text = text,
                 Height = 30,
@@ -1646,8 +1640,6 @@ namespace SYNORO.Forms
                 TextAlign = ContentAlignment.MiddleCenter,
                 BorderStyle = BorderStyle.FixedSingle
             };
-
-            return l;
         }
 
         private Button _CreatePopUpListNoCloseButton(string text, Action onClick)
