@@ -136,7 +136,7 @@ namespace SYNORO.Forms
         /// <summary>
         /// Atomic integer to handle the notifications
         /// </summary>
-        readonly AtomicInteger handles = new AtomicInteger();
+        readonly AtomicInteger lastNotificationHandle = new AtomicInteger();
 
         private readonly Dictionary<int, ThemedMessageBox> notifications = new Dictionary<int, ThemedMessageBox>();
 
@@ -1441,7 +1441,7 @@ namespace SYNORO.Forms
             // The handle is taken on the calling thread, so the caller gets it before the box
             // exists. The dictionary itself is touched only inside DoInvoke on the UI thread, so
             // it needs no lock.
-            int newHandle = handles.IncrementAndGet();
+            int newHandle = lastNotificationHandle.IncrementAndGet();
             handle = newHandle;
             DoInvoke(() =>
             {
