@@ -111,7 +111,7 @@ namespace SYNORO.Forms
         /// </summary>
         private HotKeyForm _hotKeyForm;
 
-        private FancyVerticalFlowControl fvfc;
+        private FancyVerticalFlowControl _popUpMenu;
 
         private Label labelFocusPosition;
 
@@ -136,7 +136,7 @@ namespace SYNORO.Forms
         /// <summary>
         /// Atomic integer to handle the notifications
         /// </summary>
-        readonly AtomicInteger handles = new AtomicInteger();
+        readonly AtomicInteger lastNotificationHandle = new AtomicInteger();
 
         private readonly Dictionary<int, ThemedMessageBox> notifications = new Dictionary<int, ThemedMessageBox>();
 
@@ -562,12 +562,12 @@ namespace SYNORO.Forms
                 f.Close();
         }
 
-        private void _showHelpForm()
+        private void _showAboutForm()
         {
-            using (AboutForm helpForm = new AboutForm())
+            using (AboutForm aboutForm = new AboutForm())
             {
-                helpForm.StartPosition = FormStartPosition.CenterParent;
-                helpForm.ShowDialog();
+                aboutForm.StartPosition = FormStartPosition.CenterParent;
+                aboutForm.ShowDialog();
             }
         }
 
@@ -654,21 +654,21 @@ namespace SYNORO.Forms
         private void _CreateUserAutoAlign()
         {
             // Ask the user to create an autoalign file
-            StarSenseAutoAlignConfig _sueAutoAlign = new StarSenseAutoAlignConfig();
-            if (_sueAutoAlign.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            StarSenseAutoAlignConfig configForm = new StarSenseAutoAlignConfig();
+            if (configForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                List<AltAz> aaPoints = _sueAutoAlign.GetSelectedPoints();
+                List<AltAz> aaPoints = configForm.GetSelectedPoints();
 
                 // Ask the user where to save the file
-                SaveFileDialog _saveDialog = new SaveFileDialog();
-                _saveDialog.Filter = "sua files (*.sua)|*.sua|All files (*.*)|*.*";
+                SaveFileDialog saveDialog = new SaveFileDialog();
+                saveDialog.Filter = "sua files (*.sua)|*.sua|All files (*.*)|*.*";
 
-                if (_saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    if (!_saveDialog.FileName.Contains(".sua"))
-                        _saveDialog.FileName += ".sua";
+                    if (!saveDialog.FileName.Contains(".sua"))
+                        saveDialog.FileName += ".sua";
 
-                    StarSenseUserAutoAlignFile.SaveFile(_saveDialog.FileName, aaPoints);
+                    StarSenseUserAutoAlignFile.SaveFile(saveDialog.FileName, aaPoints);
                 }
             }
         }
@@ -758,8 +758,8 @@ namespace SYNORO.Forms
                 // Pluralize picks the word by count, for example 1 gives "1 point" and 3 gives "3
                 // points".
                 int numCalPoints = m.PointXP.NumCalPoints;
-                var paraFormat = StringUtil.Pluralize(numCalPoints, "point", "points");
-                dataFieldPointingModel.Value = numCalPoints + " " + paraFormat;
+                var pointsWord = StringUtil.Pluralize(numCalPoints, "point", "points");
+                dataFieldPointingModel.Value = numCalPoints + " " + pointsWord;
 
                 if (SELMENEX.Settings.SkyViewerAlignRefs || _mountAlignmentHelper.IsAligning)
                 {
@@ -864,8 +864,8 @@ namespace SYNORO.Forms
 
                 foreach (Control c in flowLayoutPanelAlignOptions.Controls)
                 {
-                    const string sensestar = "StarSense";
-                    if (c.Text.Contains(sensestar))
+                    const string starSenseText = "StarSense";
+                    if (c.Text.Contains(starSenseText))
                         toRemove.Add(c);
                 }
 
@@ -1327,13 +1327,13 @@ namespace SYNORO.Forms
         /// <summary>
         /// Show the gamepad configuration form
         /// </summary>
-        private void _ShowGampadConfig()
+        private void _ShowGamepadConfig()
         {
             // 'Test' driver for the configured user index.  We pass it to the form so we don't have to test twice
-            bool enabled = XInput.Gamepads.GetGamepadByXInputIndex(SELMENEX.Settings.UserIndex, out XInput.Gamepad gp);
+            bool found = XInput.Gamepads.GetGamepadByXInputIndex(SELMENEX.Settings.UserIndex, out XInput.Gamepad gp);
             // False means no gamepad driver was found for the configured index, so the form is not
             // opened.
-            if (enabled)
+            if (found)
             {
                 var form = new GamepadForms.SelmenexForms.GamepadConfigForm(gp);
                 form.Show();
@@ -1441,8 +1441,8 @@ namespace SYNORO.Forms
             // The handle is taken on the calling thread, so the caller gets it before the box
             // exists. The dictionary itself is touched only inside DoInvoke on the UI thread, so
             // it needs no lock.
-            int hndl = handles.IncrementAndGet();
-            handle = hndl;
+            int newHandle = lastNotificationHandle.IncrementAndGet();
+            handle = newHandle;
             DoInvoke(() =>
             {
                 var msgBox = new ThemedMessageBox()
@@ -1455,7 +1455,7 @@ namespace SYNORO.Forms
                 msgBox.StartPosition = FormStartPosition.CenterParent;
                 // Handles come from an increment, so each one is new. A repeated key would make
                 // Add throw.
-                notifications.Add(hndl, msgBox);
+                notifications.Add(newHandle, msgBox);
                 msgBox.Show();
             });
         }
@@ -1469,11 +1469,8 @@ namespace SYNORO.Forms
         {
             DoInvoke(() =>
             {
-                ThemedMessageBox msgBox;
                 // Unknown or already destroyed handles are ignored.
-                bool hasMsgBox = notifications.TryGetValue(handle, out msgBox);
-
-                if (hasMsgBox)
+                if (notifications.TryGetValue(handle, out ThemedMessageBox msgBox))
                 {
                     msgBox.Message = message;
                 }
@@ -1503,10 +1500,7 @@ namespace SYNORO.Forms
         {
             DoInvoke(() =>
             {
-                ThemedMessageBox msgBox;
-                bool hasMsgBox = notifications.TryGetValue(handle, out msgBox);
-
-                if (hasMsgBox)
+                if (notifications.TryGetValue(handle, out ThemedMessageBox msgBox))
                 {
                     // A failing Close is swallowed. Dispose and removal from the dictionary still
                     // run, so the handle becomes unknown either way.
@@ -1626,15 +1620,15 @@ namespace SYNORO.Forms
             Button b = _CreatePopUpListNoCloseButton(text, onClick);
 
             // Destroy the main control - causes the pop-up menu to close
-            b.Click += (o, e) => fvfc.Dispose();
-            // Disposing fvfc closes the whole pop-up menu. The NoClose variants keep it open for
+            b.Click += (o, e) => _popUpMenu.Dispose();
+            // Disposing _popUpMenu closes the whole pop-up menu. The NoClose variants keep it open for
             // repeated use, such as Stop Mount, focuser moves and Show All Sky.
             return b;
         }
 
         private Label _CreatePopUpListLabel(string text)
         {
-            Label l = new Label()
+            return new Label()
             {
                 Text = text,
                 Height = 30,
@@ -1646,8 +1640,6 @@ namespace SYNORO.Forms
                 TextAlign = ContentAlignment.MiddleCenter,
                 BorderStyle = BorderStyle.FixedSingle
             };
-
-            return l;
         }
 
         private Button _CreatePopUpListNoCloseButton(string text, Action onClick)
@@ -1679,7 +1671,7 @@ namespace SYNORO.Forms
             return b;
         }
 
-        private CheckBox _CreatePopUPListCheckbox(string text, bool isChecked, Action<bool> checkChanged)
+        private CheckBox _CreatePopUpListCheckbox(string text, bool isChecked, Action<bool> checkChanged)
         {
             CheckBox cbx = new CheckBox();
             _StyleSelectable(cbx);
@@ -1699,35 +1691,35 @@ namespace SYNORO.Forms
             // state at that moment. Only one pop-up exists at a time.
             c.MouseEnter += (o, e) =>
             {
-                if(fvfc != null)
-                    fvfc.Dispose();
+                if(_popUpMenu != null)
+                    _popUpMenu.Dispose();
 
                 // The pop-up opens 2 px right of the label. For example, 0 + 170 + 2 puts it at x
                 // = 172.
-                fvfc = new FancyVerticalFlowControl(getMountMenuItems(c))
+                _popUpMenu = new FancyVerticalFlowControl(_GetMenuItems(c))
                 {
                     Location = new Point(c.Location.X + c.Width + 2, panelLeftBar.Location.Y + c.Location.Y),
                     Parent = this
                 };
                 // The height cap keeps the pop-up 50 px above the form bottom. For a 682 px form
                 // and a label at y = 73, that is 559 px.
-                fvfc.MaximumSize = new Size(10000, Height - fvfc.Location.Y - 50);
-                fvfc.BringToFront();
+                _popUpMenu.MaximumSize = new Size(10000, Height - _popUpMenu.Location.Y - 50);
+                _popUpMenu.BringToFront();
 
-                fvfc.BackColor = SelmenexUI.Secondary;
+                _popUpMenu.BackColor = SelmenexUI.Secondary;
                 // Locked while the cursor is on the menu label, and unlocked when it leaves.
-                fvfc.SetLocked(true);
+                _popUpMenu.SetLocked(true);
             };
 
             c.MouseLeave += (o, e) =>
             {
-                fvfc.SetLocked(false);
+                _popUpMenu.SetLocked(false);
             };
         }
 
-        private List<Control> getMountMenuItems(Control c)
+        private List<Control> _GetMenuItems(Control c)
         {
-                List<Control> pwi4_items = new List<Control>();
+            List<Control> items = new List<Control>();
 
             if (c.Equals(labelConnect))
             {
@@ -1735,49 +1727,49 @@ namespace SYNORO.Forms
                 // connected offers Disconnect, and searching offers Cancel.
                 if (SELMENEX.Connection.Status == ConnectionStatus.Disconnected)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Mount USB", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Usb)));
-                    pwi4_items.Add(_CreatePopUpListButton("Hand Controller", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Ip)));
-                    pwi4_items.Add(_CreatePopUpListButton("WiFi", _ConnectViaWifi));
+                    items.Add(_CreatePopUpListButton("Mount USB", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Usb)));
+                    items.Add(_CreatePopUpListButton("Hand Controller", () => SELMENEX.Connection.Connect(Services.ConnectionMode.Ip)));
+                    items.Add(_CreatePopUpListButton("WiFi", _ConnectViaWifi));
                 }
                 else if (SELMENEX.Connection.Status == ConnectionStatus.Connected)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Disconnect", _Disconnect));
+                    items.Add(_CreatePopUpListButton("Disconnect", _Disconnect));
                 }
                 else if (SELMENEX.Connection.Status == ConnectionStatus.Searching)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Cancel", SELMENEX.Connection.Disconnect));
+                    items.Add(_CreatePopUpListButton("Cancel", SELMENEX.Connection.Disconnect));
                 }
             }
             else if (c.Equals(labelFindTargets))
             {
-                pwi4_items.Add(_CreatePopUpListButton("Local Database", _ShowFindTargetsForm));
-                pwi4_items.Add(_CreatePopUpListButton("SIMBAD Online", _ShowFindTargetsOnlineForm));
-                pwi4_items.Add(_CreatePopUpListButton("GoTo RA/Dec", _ShowGoToRaDecForm));
+                items.Add(_CreatePopUpListButton("Local Database", _ShowFindTargetsForm));
+                items.Add(_CreatePopUpListButton("SIMBAD Online", _ShowFindTargetsOnlineForm));
+                items.Add(_CreatePopUpListButton("GoTo RA/Dec", _ShowGoToRaDecForm));
             }
             else if (c.Equals(labelAlignment))
             {
                 if(SELMENEX.Mount.IsAligned())
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("View Pointing Model", _viewPointingModel));
+                    items.Add(_CreatePopUpListButton("View Pointing Model", _viewPointingModel));
                     // ASPA is offered only until it has completed, and never for fork mounts.
                     if (!_mountAlignmentHelper.AspaCompleted && SELMENEX.Mount.PointXP.MountType != Services.Mount.AlignmentModelXpExtendedInfo.MountTypes.Fork)
-                        pwi4_items.Add(_CreatePopUpListButton("Perform ASPA", _performAspa));
-                    pwi4_items.Add(_CreatePopUpListButton("Add Reference(s)", () => _BeginAlignment(Services.Mount.AlignmentTypes.Add)));
-                    pwi4_items.Add(_CreatePopUpListButton("Sync on Object", () => _BeginAlignment(Services.Mount.AlignmentTypes.Sync)));
-                    pwi4_items.Add(_CreatePopUpListButton("Save Alignment", _SaveAlignment));
-                    pwi4_items.Add(_CreatePopUpListButton("Save Alignment and Park Mount", () => _BeginAlignment(Services.Mount.AlignmentTypes.Park)));
-                    pwi4_items.Add(_CreatePopUpListButton("Delete Alignment", () => _mountAlignmentHelper.DeleteAlignment()));
+                        items.Add(_CreatePopUpListButton("Perform ASPA", _performAspa));
+                    items.Add(_CreatePopUpListButton("Add Reference(s)", () => _BeginAlignment(Services.Mount.AlignmentTypes.Add)));
+                    items.Add(_CreatePopUpListButton("Sync on Object", () => _BeginAlignment(Services.Mount.AlignmentTypes.Sync)));
+                    items.Add(_CreatePopUpListButton("Save Alignment", _SaveAlignment));
+                    items.Add(_CreatePopUpListButton("Save Alignment and Park Mount", () => _BeginAlignment(Services.Mount.AlignmentTypes.Park)));
+                    items.Add(_CreatePopUpListButton("Delete Alignment", () => _mountAlignmentHelper.DeleteAlignment()));
                 }
                 else
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Perform Alignment", () => ShowAlignmentForm()));
+                    items.Add(_CreatePopUpListButton("Perform Alignment", () => ShowAlignmentForm()));
                 }
             }
             else if (c.Equals(labelMountControls))
             {
                 Label mountName = _CreatePopUpListLabel(SELMENEX.Mount.Info.Name.ToUpper());
                 mountName.Font = new Font("Futura", 12f, FontStyle.Bold);
-                pwi4_items.Add(mountName);
+                items.Add(mountName);
 
 
                 if (SELMENEX.Mount.Info.HasBattery)
@@ -1797,23 +1789,23 @@ namespace SYNORO.Forms
                             batteryInfo.ForeColor = Color.LightGreen;
                             break;
                     }
-                    pwi4_items.Add(batteryInfo);
+                    items.Add(batteryInfo);
                 }
 
                 // Stop does not close the menu, so it stays available during a slew.
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Stop Mount", () => SELMENEX.Mount.Stop()));
+                items.Add(_CreatePopUpListNoCloseButton("Stop Mount", () => SELMENEX.Mount.Stop()));
 
-                pwi4_items.Add(_CreatePopUpListButton("Slew Controls", () => _CheckOpenForm(ref _jogForm, new JogForm(), true)));
+                items.Add(_CreatePopUpListButton("Slew Controls", () => _CheckOpenForm(ref _jogForm, new JogForm(), true)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Configure Mount", () => _CheckOpenForm(ref _mountConfigForm, new MountConfigurationForm(), false)));
+                items.Add(_CreatePopUpListButton("Configure Mount", () => _CheckOpenForm(ref _mountConfigForm, new MountConfigurationForm(), false)));
 
                 // PEC training needs PEC support and an aligned mount.
                 if (SELMENEX.Mount.Info.HasPec && SELMENEX.Mount.IsAligned())
-                    pwi4_items.Add(_CreatePopUpListButton("Train PEC", () => _CheckOpenForm(ref _pecTrainingForm, new PecTrainingForm(), false)));
+                    items.Add(_CreatePopUpListButton("Train PEC", () => _CheckOpenForm(ref _pecTrainingForm, new PecTrainingForm(), false)));
 
                 if (SELMENEX.Mount.Info.HasSwitches)
                 {
-                    pwi4_items.Add(_CreatePopUpListButton("Goto Home",
+                    items.Add(_CreatePopUpListButton("Goto Home",
                         () =>
                         {
                             _homingForm = new HomingStatusForm();
@@ -1825,9 +1817,9 @@ namespace SYNORO.Forms
                 if (SELMENEX.Mount.IsAligned())
                 {
                     if(SELMENEX.Mount.TrackingEnabled)
-                        pwi4_items.Add(_CreatePopUpListButton("Disable Tracking", () => SELMENEX.Mount.StopTracking()));
+                        items.Add(_CreatePopUpListButton("Disable Tracking", () => SELMENEX.Mount.StopTracking()));
                     else
-                        pwi4_items.Add(_CreatePopUpListButton("Enable Tracking", () => SELMENEX.Mount.StartTrackingAndWait()));
+                        items.Add(_CreatePopUpListButton("Enable Tracking", () => SELMENEX.Mount.StartTrackingAndWait()));
                 }
             }
             else if (c.Equals(labelFocuser))
@@ -1835,71 +1827,71 @@ namespace SYNORO.Forms
                 // The label is replaced on every hover, and timerRefresh_Tick writes the position
                 // into the latest one.
                 labelFocusPosition = this._CreatePopUpListLabel("Position: " + SELMENEX.Focuser.Position);
-                pwi4_items.Add(labelFocusPosition);
+                items.Add(labelFocusPosition);
 
                 // Pressing moves at speed 3, and releasing sends speed 0.
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Move In", () => SELMENEX.Focuser.MoveIn(3), () => SELMENEX.Focuser.MoveIn(0)));
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Move Out", () => SELMENEX.Focuser.MoveOut(3), () => SELMENEX.Focuser.MoveIn(0)));
+                items.Add(_CreatePopUpListNoCloseButton("Move In", () => SELMENEX.Focuser.MoveIn(3), () => SELMENEX.Focuser.MoveIn(0)));
+                items.Add(_CreatePopUpListNoCloseButton("Move Out", () => SELMENEX.Focuser.MoveOut(3), () => SELMENEX.Focuser.MoveIn(0)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Control Panel", () => _CheckOpenForm(ref _focuserControlsForm, new FocuserControlsForm(), true)));
+                items.Add(_CreatePopUpListButton("Control Panel", () => _CheckOpenForm(ref _focuserControlsForm, new FocuserControlsForm(), true)));
 
-                pwi4_items.Add(_CreatePopUpListButton("Calibration", () => _CheckOpenForm(ref _focuserCalibrationForm, new FocuserCalibrationForm(), false)));
+                items.Add(_CreatePopUpListButton("Calibration", () => _CheckOpenForm(ref _focuserCalibrationForm, new FocuserCalibrationForm(), false)));
             }
             else if (c.Equals(labelStarsense))
             {
-                pwi4_items.Add(_CreatePopUpListLabel("Center x: " + SELMENEX.StarSense.Status.xCentroid + ", y: " + SELMENEX.StarSense.Status.yCentroid));
+                items.Add(_CreatePopUpListLabel("Center x: " + SELMENEX.StarSense.Status.xCentroid + ", y: " + SELMENEX.StarSense.Status.yCentroid));
    
-                pwi4_items.Add(_CreatePopUpListButton("Center Calibration", () => _BeginAlignment(Services.Mount.AlignmentTypes.StarSenseCalibrate)));
-                pwi4_items.Add(_CreatePopUpListButton("User Auto-Align Creation Tool", _CreateUserAutoAlign));
+                items.Add(_CreatePopUpListButton("Center Calibration", () => _BeginAlignment(Services.Mount.AlignmentTypes.StarSenseCalibrate)));
+                items.Add(_CreatePopUpListButton("User Auto-Align Creation Tool", _CreateUserAutoAlign));
             }
             else if (c.Equals(labelGps))
             {
-                pwi4_items.Add(_CreatePopUpListLabel(SELMENEX.Gps.HasLock ? "Position Locked" : "Scaning..."));
+                items.Add(_CreatePopUpListLabel(SELMENEX.Gps.HasLock ? "Position Locked" : "Scaning..."));
 
                 if (SELMENEX.Gps.HasLock)
                 {
-                    pwi4_items.Add(_CreatePopUpListLabel("Latitude: " + Angle.FromDegs(SELMENEX.Gps.LatitudeDeg).ToDms()));
-                    pwi4_items.Add(_CreatePopUpListLabel("Longitude: " + Angle.FromDegs(SELMENEX.Gps.LongitudeDeg).ToDms()));
+                    items.Add(_CreatePopUpListLabel("Latitude: " + Angle.FromDegs(SELMENEX.Gps.LatitudeDeg).ToDms()));
+                    items.Add(_CreatePopUpListLabel("Longitude: " + Angle.FromDegs(SELMENEX.Gps.LongitudeDeg).ToDms()));
                 }
             }
             else if (c.Equals(labelSkyViewer))
             {
-                pwi4_items.Add(_CreatePopUpListNoCloseButton("Show All Sky", () => skyViewer.ShowAllSky()));
+                items.Add(_CreatePopUpListNoCloseButton("Show All Sky", () => skyViewer.ShowAllSky()));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Solar System", skyViewer.ShowSolarSystemObjects, e => { skyViewer.ShowSolarSystemObjects = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Ra/Dec Grid", skyViewer.ShowRaDecGrid, e => { skyViewer.ShowRaDecGrid = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Alt/Azm Grid", skyViewer.ShowAltAzGrid, e => { skyViewer.ShowAltAzGrid = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("NGC Objects", skyViewer.ShowNgcObjects, e => { skyViewer.ShowNgcObjects = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Constellation", skyViewer.ShowConstellationLines, e => { skyViewer.ShowConstellationLines = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Labels", skyViewer.ShowLabels, e => { skyViewer.ShowLabels = e; skyViewer.Invalidate(); }));
 
                 // This only changes the setting, and timerRefresh_Tick applies it on its next
                 // tick.
-                pwi4_items.Add(_CreatePopUPListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
+                items.Add(_CreatePopUpListCheckbox("Alignment Refs", SELMENEX.Settings.SkyViewerAlignRefs, e => { SELMENEX.Settings.SkyViewerAlignRefs = e; }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Zenith", skyViewer.ShowZenith, e => { skyViewer.ShowZenith = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Stars", skyViewer.ShowStars, e => { skyViewer.ShowStars = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Meridian", skyViewer.ShowMeridian, e => { skyViewer.ShowMeridian = e; skyViewer.Invalidate(); }));
 
-                pwi4_items.Add(_CreatePopUPListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListCheckbox("Galactic Plane", skyViewer.ShowGalacticPlane, e => { skyViewer.ShowGalacticPlane = e; skyViewer.Invalidate(); }));
 
                 // The slider allows magnitudes 3 to 16, and the value is stored as an int on
                 // close.
-                pwi4_items.Add(_CreatePopUpListSlider("Faintest Mag", 3, 16, 1, (int)skyViewer.FaintestMag, v => { skyViewer.FaintestMag = v; skyViewer.Invalidate(); }));
+                items.Add(_CreatePopUpListSlider("Faintest Mag", 3, 16, 1, (int)skyViewer.FaintestMag, v => { skyViewer.FaintestMag = v; skyViewer.Invalidate(); }));
             }
             else if (c.Equals(labelHelp))
             {
-                pwi4_items.Add(_CreatePopUpListButton("Pointing Model Help", _ShowPointingModelHelp));
-                pwi4_items.Add(_CreatePopUpListButton("SELMENEX Manual", () =>  Process.Start(Paths.DorrovanPwi.UserManualFilePath)));
-                pwi4_items.Add(_CreatePopUpListButton("Version History", _showVersionHistoryForm));
-                pwi4_items.Add(_CreatePopUpListButton("About", _showHelpForm));
+                items.Add(_CreatePopUpListButton("Pointing Model Help", _ShowPointingModelHelp));
+                items.Add(_CreatePopUpListButton("SELMENEX Manual", () =>  Process.Start(Paths.DorrovanPwi.UserManualFilePath)));
+                items.Add(_CreatePopUpListButton("Version History", _showVersionHistoryForm));
+                items.Add(_CreatePopUpListButton("About", _showAboutForm));
             }
             else if (c.Equals(labelUtilities))
             {
@@ -1908,19 +1900,19 @@ namespace SYNORO.Forms
                 if (SELMENEX.Connection.Status == ConnectionStatus.Connected)
                 {
                     if(SELMENEX.Connection.StarSenseStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect StarSense", () => SELMENEX.Connection.SearchForStarSense()));
+                        items.Add(_CreatePopUpListButton("Connect StarSense", () => SELMENEX.Connection.SearchForStarSense()));
                     if (SELMENEX.Connection.FocuserStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect Focuser", () => SELMENEX.Connection.SearchForFocuser()));
+                        items.Add(_CreatePopUpListButton("Connect Focuser", () => SELMENEX.Connection.SearchForFocuser()));
                     if (SELMENEX.Connection.GpsStatus == ConnectionStatus.Disconnected)
-                        pwi4_items.Add(_CreatePopUpListButton("Connect GPS", () => SELMENEX.Connection.SearchForGps()));
+                        items.Add(_CreatePopUpListButton("Connect GPS", () => SELMENEX.Connection.SearchForGps()));
                 }
 
-                pwi4_items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGampadConfig));
-                pwi4_items.Add(_CreatePopUpListButton("WiFi WLAN Config...", _ConfigureWlan));
-                pwi4_items.Add(_CreatePopUpListButton("Hot Keys", () => _CheckOpenForm(ref _hotKeyForm, new HotKeyForm(SelmenexHotKeys.GetHotKeys()), false)));
+                items.Add(_CreatePopUpListButton("Gamepad Setup...", _ShowGamepadConfig));
+                items.Add(_CreatePopUpListButton("WiFi WLAN Config...", _ConfigureWlan));
+                items.Add(_CreatePopUpListButton("Hot Keys", () => _CheckOpenForm(ref _hotKeyForm, new HotKeyForm(SelmenexHotKeys.GetHotKeys()), false)));
             }
 
-            return pwi4_items;
+            return items;
         }
 
         private void _updateLeftBar()
@@ -1934,7 +1926,7 @@ namespace SYNORO.Forms
             if (!_pinLeftBar)
             {
                 // The bar stays out while the cursor is over it or a pop-up menu exists.
-                if (p.X < panelLeftBar.Width || fvfc is object && !fvfc.IsDisposed)
+                if (p.X < panelLeftBar.Width || _popUpMenu != null && !_popUpMenu.IsDisposed)
                     step = 25;
                 else
                     step = -25;
@@ -2176,13 +2168,13 @@ namespace SYNORO.Forms
 
         public void SetView(Control c)
         {
-            Control c1;
+            Control oldView;
             // Row 1 is the step-content cell. The previous view is removed but not disposed, so
             // its owner may reuse it.
-            c1 = tableLayoutPanelAlignStep.GetControlFromPosition(0, 1);
+            oldView = tableLayoutPanelAlignStep.GetControlFromPosition(0, 1);
 
-            if (c1 != null)
-                tableLayoutPanelAlignStep.Controls.Remove(c1);
+            if (oldView != null)
+                tableLayoutPanelAlignStep.Controls.Remove(oldView);
 
             if (c != null)
             {
