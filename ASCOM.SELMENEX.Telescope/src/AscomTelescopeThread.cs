@@ -34,7 +34,7 @@ namespace ASCOM.SELMENEX
         /// All mount traffic goes to this local server; each request has the 2000 ms timeout below.
         /// </summary>
         const string _serverUrlBase = "http://localhost:5555";
-        const int _severTimeoutMsec = 2000;
+        const int _serverTimeoutMsec = 2000;
         public static readonly int REFRESH_PERIOD_MS = 250; // How often we update our status structure.
         /// <summary>
         /// Created in Start but never waited on by any caller; the loop only uses
@@ -129,7 +129,7 @@ namespace ASCOM.SELMENEX
             }
             // Gives the loop up to one request timeout and one refresh period to notice the
             // interrupt and run its exit path before the reference is dropped.
-            thread.Join(_severTimeoutMsec + REFRESH_PERIOD_MS);
+            thread.Join(_serverTimeoutMsec + REFRESH_PERIOD_MS);
             lock (_threadLock) // force lock in case thread is hung.  This is a harsh blow to the background thread.
             {
                 if (_thread == thread)
@@ -359,7 +359,7 @@ namespace ASCOM.SELMENEX
             {
                 try
                 {
-                    response = WebUtils.HttpGetString(url, _severTimeoutMsec);
+                    response = WebUtils.HttpGetString(url, _serverTimeoutMsec);
                 }
                 catch (Exception e) when (e is ThreadInterruptedException || e.InnerException is ThreadInterruptedException)
                 {
