@@ -69,7 +69,7 @@ namespace ASCOM.SELMENEX
         /// still holds it.
         /// </summary>
         private double _targetDeclination = 1234567.0;
-        private double _targetRightAscentsion = 1234567.0;
+        private double _targetRightAscension = 1234567.0;
 
         // is set when axisrates is first called, since this is the first ASCOM method typically called on the driver.
         private double maxSlewRate = 0;
@@ -431,16 +431,16 @@ namespace ASCOM.SELMENEX
         {
             get
             {
-                if (_targetRightAscentsion == 1234567.0)
+                if (_targetRightAscension == 1234567.0)
                 {
                     throw new InvalidOperationException("TargetRightAscension must be set before get");
                 }
-                return _targetRightAscentsion;
+                return _targetRightAscension;
             }
             set
             {
                 CheckRightAscension(value);
-                _targetRightAscentsion = value;
+                _targetRightAscension = value;
             }
         }
         private static void CheckRightAscension(double ra)
