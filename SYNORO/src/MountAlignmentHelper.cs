@@ -319,7 +319,7 @@ namespace SYNORO {
         private void _EndAlignment() {
             _alignView.Reset();
             if(!this.AlignmentComplete) {
-                // A motor offset quality of 0 means there is no usable model. The mount is then
+                // A motor offset quality of BAD means there is no usable model. The mount is then
                 // marked unaligned and stopped instead of starting to track.
                 if(SELMENEX.MountAlignmentStatus.MotorOffsetStatus.Quality != MountAlignmentStatus.StatusItem.QUALITY.BAD) {
                     SELMENEX.Mount.SetAligned(true);
@@ -327,9 +327,9 @@ namespace SYNORO {
                     this.AlignmentComplete = true;
                     SELMENEX.Mount.PointXPCore.GetEquatorialPolarAlignmentAdjustments(out double az, out double alt, out double err);
                     bool showAspaOption = false;
-                    // ASPA is offered only for equatorial models (MountType 0 is set for alt-az
+                    // ASPA is offered only for equatorial models (MountType Fork is set for alt-az
                     // mounts), only while AspaCompleted is false, only when polar quality is at
-                    // least 4, and only if either axis is off by more than 0.2 degrees (about
+                    // least GOOD, and only if either axis is off by more than 0.2 degrees (about
                     // 0.00349 rad).
                     if(SELMENEX.Mount.PointXP.MountType != MountTypes.Fork && !AspaCompleted && SELMENEX.MountAlignmentStatus.PolarAlignmentStatus.Quality >= MountAlignmentStatus.StatusItem.QUALITY.GOOD &&
                         (Math.Abs(alt) > MathUtil.DegsToRads(0.2) || Math.Abs(az) > MathUtil.DegsToRads(0.2))) {
@@ -640,7 +640,7 @@ namespace SYNORO {
                 _alignView.SetView("Please point your telescope so that it is parallel to the wedge plate and approximately due " + (SELMENEX.Mount.LatestStatus.LatitudeDegsNorth > 0 ? "South" : "North"));
                 _alignView.SetRightButton("Cancel", () => _EndAlignment());
                 _alignView.SetLeftButton("Ready", () => {
-                    // MountType 1 here and 0 in the alt-az branch are the values _EndAlignment
+                    // MountType Wedge here and Fork in the alt-az branch are the values _EndAlignment
                     // tests to decide whether ASPA can be offered.
                     SELMENEX.Mount.PointXP.MountType = MountTypes.Wedge;
                     SELMENEX.Mount.PointXP.EnableTermsForEquatorial();
